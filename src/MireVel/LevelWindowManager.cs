@@ -319,6 +319,39 @@ public class LevelWindowManager : MonoBehaviour
         }
     }
 
+    public void OnStartPressed()
+    {
+        if (EnergyManager.HasEnoughEnergyToPlay())
+        {
+            int level = SingeltonBase<LevelInfoManager>.Instance.SelectedSniperLevel;
+            ServerCallHandler.SyncMissionStart(this, EnergyManager.EnergyValue, HealthManager.HealthValue, 3f, 1, level, (code, msg) =>
+            {
+                if (code == ServerConstants.ResponceStatusCodes.Success)
+                {
+                    EnergyManager.UseEnergy();
+                    Sniper3DLevelData data = NormalLevelsInfo._EpisodeData[0]._LevelData[level - 1];
+                    Constants.Selected_Level = level;
+                    Constants.MissionTitle = data.Title;
+                    Constants.Objective = data.Objective;
+                    Constants.Target = data.Target;
+                    Constants.Intel = data.Intel;
+                    Constants.WinMessage = data.WinCaseMessage;
+                    Constants.FailMessage = data.FailCaseMessage;
+                    Constants.CashReward = data.CashCost;
+                    Constants.Level_Message = data.Message1;
+                    Constants.Level_XP = data.MinimumXP;
+                    Constants.CurrentLevelRequiresSniper = true;
+                    SwitchScreenScript.Target = "Level" + level;
+                    Application.LoadLevel("LoadingScene");
+                }
+            });
+        }
+        else
+        {
+            SingeltonBase<MainMenuManager>.Instance.OnEnergyPressed();
+        }
+    }
+
     #endregion Level onClick metohds, called by buttons
 
     #region Level Description Functions

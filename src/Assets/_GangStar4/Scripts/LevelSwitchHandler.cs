@@ -29,6 +29,9 @@ public class LevelSwitchHandler : MonoBehaviour
 
 		void Start ()
 		{
+				LMC.currentLevelData = lvlData;
+				setStartingPosition ();
+				startMovement ();
 		}
 
 		public void setStartingPosition ()

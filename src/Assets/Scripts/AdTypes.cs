@@ -1,0 +1,5 @@
+public enum AdTypes
+{
+	Video,
+	Interstitial
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using System;
+
+public class AnimateTweenUsingPositionArray : MonoBehaviour
+{
+    public Vector3[] positions;
+    public float time = 0.5f;
+
+    public void InAnimation()
+    {
+        MoveToPostion(0);
+    }
+
+    public void OutAnimation()
+    {
+        MoveToPostion(1);
+    }
+
+    public void MoveToPostion(int index)
+    {
+        MoveToPostion(index, false, time, null);
+    }
+
+    public void MoveToPostion(int index, bool useEstimatedTime, float seconds)
+    {
+        MoveToPostion(index, useEstimatedTime, seconds, null);
+    }
+
+    public void MoveToPostion(int index, bool useEstimatedTime, float seconds, Action onComplete)
+    {
+        Vector3 target = positions[index];
+        if (transform.parent != null)
+        {
+            target = transform.parent.TransformPoint(target);
+        }
+        LeanTween.cancel(gameObject);
+        LTDescr tween = LeanTween.move(gameObject, target, seconds).setUseEstimatedTime(useEstimatedTime);
+        if (onComplete != null)
+        {
+            tween.setOnComplete(onComplete);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CongratsPanel : MonoBehaviour
+{
+    public void InAnimation()
+    {
+        GetComponent<AnimateTweenUsingPositionArray>().InAnimation();
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+public class MenuAct
+{
+	public event Action MenuPop;
+
+	public void PopMenu()
+	{
+		if (MenuPop != null)
+		{
+			MenuPop();
+		}
+	}
+}

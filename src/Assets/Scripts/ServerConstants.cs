@@ -1,0 +1,9 @@
+public static class ServerConstants
+{
+    public enum ResponceStatusCodes
+    {
+        Success,
+        NotEnoughEnergy,
+        Failed
+    }
+}

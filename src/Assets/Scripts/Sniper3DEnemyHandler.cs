@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Sniper3DEnemyHandler : MonoBehaviour
+{
+    public int totalEnemies;
+}

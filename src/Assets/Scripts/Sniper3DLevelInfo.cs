@@ -1,0 +1,5 @@
+[System.Serializable]
+public class Sniper3DLevelInfo
+{
+    public Sniper3DLevelData[] _LevelData;
+}

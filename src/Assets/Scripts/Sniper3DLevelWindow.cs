@@ -1,0 +1,9 @@
+public class Sniper3DLevelWindow
+{
+	public enum LevelType
+	{
+		Missions,
+		Boss,
+		Survival
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the GameAnalytics SDK: the state a progression event reports.
+namespace GameAnalyticsSDK
+{
+    public enum GAProgressionStatus
+    {
+        Undefined,
+        Start,
+        Complete,
+        Fail
+    }
+}

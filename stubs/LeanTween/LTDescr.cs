@@ -1,0 +1,158 @@
+// Stand-in for the LeanTween tween library: one running tween and its chained settings.
+using System;
+using UnityEngine;
+
+public class LTDescr
+{
+    internal enum TweenKind { Move, Scale, Rotate, RotateLocal }
+
+    public bool useEstimatedTime;
+    internal GameObject gameObject;
+    internal bool removed;
+    internal Action onComplete;
+    private TweenKind kind;
+    private Vector3 from;
+    private Vector3 to;
+    private float time;
+    private float delay;
+    private float passed;
+    private bool started;
+    private bool pingPong;
+    private LeanTweenType tweenType = LeanTweenType.linear;
+
+    internal LTDescr(GameObject gameObject, TweenKind kind, Vector3 to, float time)
+    {
+        this.gameObject = gameObject;
+        this.kind = kind;
+        this.to = to;
+        this.time = time;
+    }
+
+    public LTDescr setEase(LeanTweenType easeType)
+    {
+        tweenType = easeType;
+        return this;
+    }
+
+    public LTDescr setOnComplete(Action onComplete)
+    {
+        this.onComplete = onComplete;
+        return this;
+    }
+
+    public LTDescr setUseEstimatedTime(bool useEstimatedTime)
+    {
+        this.useEstimatedTime = useEstimatedTime;
+        return this;
+    }
+
+    public LTDescr setLoopPingPong()
+    {
+        pingPong = true;
+        return this;
+    }
+
+    public LTDescr setDelay(float delay)
+    {
+        this.delay = delay;
+        return this;
+    }
+
+    // Advances the tween by dt seconds; returns true when it has finished.
+    internal bool Advance(float dt)
+    {
+        if (delay > 0f)
+        {
+            delay -= dt;
+            if (delay > 0f)
+            {
+                return false;
+            }
+            dt = -delay;
+        }
+        if (!started)
+        {
+            started = true;
+            from = Read();
+            if (kind == TweenKind.Rotate || kind == TweenKind.RotateLocal)
+            {
+                to = new Vector3(ClosestRot(from.x, to.x), ClosestRot(from.y, to.y), ClosestRot(from.z, to.z));
+            }
+        }
+        passed += dt;
+        float ratio = time > 0f ? Mathf.Clamp01(passed / time) : 1f;
+        float e = Ease(tweenType, ratio);
+        Write(new Vector3(from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e));
+        if (ratio < 1f)
+        {
+            return false;
+        }
+        if (pingPong)
+        {
+            Vector3 swap = from;
+            from = to;
+            to = swap;
+            passed = 0f;
+            return false;
+        }
+        return true;
+    }
+
+    private Vector3 Read()
+    {
+        Transform t = gameObject.transform;
+        switch (kind)
+        {
+            case TweenKind.Move: return t.position;
+            case TweenKind.Scale: return t.localScale;
+            case TweenKind.Rotate: return t.eulerAngles;
+            default: return t.localEulerAngles;
+        }
+    }
+
+    private void Write(Vector3 value)
+    {
+        Transform t = gameObject.transform;
+        switch (kind)
+        {
+            case TweenKind.Move: t.position = value; break;
+            case TweenKind.Scale: t.localScale = value; break;
+            case TweenKind.Rotate: t.eulerAngles = value; break;
+            default: t.localEulerAngles = value; break;
+        }
+    }
+
+    private static float ClosestRot(float from, float to)
+    {
+        float diff = (to - from) % 360f;
+        if (diff > 180f)
+        {
+            diff -= 360f;
+        }
+        else if (diff < -180f)
+        {
+            diff += 360f;
+        }
+        return from + diff;
+    }
+
+    private static float Ease(LeanTweenType type, float t)
+    {
+        const float back = 1.70158f;
+        switch (type)
+        {
+            case LeanTweenType.easeInQuad: return t * t;
+            case LeanTweenType.easeOutQuad: return t * (2f - t);
+            case LeanTweenType.easeInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
+            case LeanTweenType.easeInCubic: return t * t * t;
+            case LeanTweenType.easeOutCubic: return 1f - (1f - t) * (1f - t) * (1f - t);
+            case LeanTweenType.easeInOutCubic: return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
+            case LeanTweenType.easeInSine: return 1f - Mathf.Cos(t * Mathf.PI * 0.5f);
+            case LeanTweenType.easeOutSine: return Mathf.Sin(t * Mathf.PI * 0.5f);
+            case LeanTweenType.easeInOutSine: return 0.5f * (1f - Mathf.Cos(t * Mathf.PI));
+            case LeanTweenType.easeInBack: return t * t * ((back + 1f) * t - back);
+            case LeanTweenType.easeOutBack: return 1f + (t - 1f) * (t - 1f) * ((back + 1f) * (t - 1f) + back);
+            default: return t;
+        }
+    }
+}

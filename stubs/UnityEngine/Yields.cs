@@ -1,0 +1,64 @@
+// Part of the stand-in for the Unity engine: what a coroutine can yield, and the Coroutine handle.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class YieldInstruction
+    {
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+
+    // runs as a nested coroutine that yields a frame while keepWaiting
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current => null;
+        public bool MoveNext() => keepWaiting;
+        public virtual void Reset() { }
+    }
+
+    public class WaitForSecondsRealtime : CustomYieldInstruction
+    {
+        readonly double until;
+
+        public WaitForSecondsRealtime(float time)
+        {
+            until = Time.realD + time;
+        }
+
+        public override bool keepWaiting => Time.realD < until;
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal enum Wait { Frame, Seconds, EndOfFrame, Child }
+
+        internal MonoBehaviour owner;
+        internal IEnumerator routine;
+        internal string method;
+        internal Wait kind;
+        internal int frame;
+        internal double until;
+        internal Coroutine child;
+        internal bool done;
+        internal readonly List<Coroutine> waiters = new List<Coroutine>();
+
+        internal Coroutine()
+        {
+        }
+    }
+}
