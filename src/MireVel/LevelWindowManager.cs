@@ -329,26 +329,12 @@ public class LevelWindowManager : MonoBehaviour
                 if (code == ServerConstants.ResponceStatusCodes.Success)
                 {
                     EnergyManager.UseEnergy();
-                    Sniper3DLevelData data = NormalLevelsInfo._EpisodeData[0]._LevelData[level - 1];
                     Constants.Selected_Level = level;
-                    Constants.MissionTitle = data.Title;
-                    Constants.Objective = data.Objective;
-                    Constants.Target = data.Target;
-                    Constants.Intel = data.Intel;
-                    Constants.WinMessage = data.WinCaseMessage;
-                    Constants.FailMessage = data.FailCaseMessage;
-                    Constants.CashReward = data.CashCost;
-                    Constants.Level_Message = data.Message1;
-                    Constants.Level_XP = data.MinimumXP;
-                    Constants.CurrentLevelRequiresSniper = true;
+                    LevelWinFail.setMissionDetails(NormalLevelsInfo._EpisodeData[0]._LevelData[level - 1]);
                     SwitchScreenScript.Target = "Level" + level;
                     Application.LoadLevel("LoadingScene");
                 }
             });
-        }
-        else
-        {
-            SingeltonBase<MainMenuManager>.Instance.OnEnergyPressed();
         }
     }
 

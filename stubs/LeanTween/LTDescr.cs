@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class LTDescr
 {
-    internal enum TweenKind { Move, Scale, Rotate, RotateLocal }
+    internal enum TweenKind { Move, MoveLocal, Scale, Rotate, RotateLocal }
 
     public bool useEstimatedTime;
     internal GameObject gameObject;
@@ -104,6 +104,7 @@ public class LTDescr
         switch (kind)
         {
             case TweenKind.Move: return t.position;
+            case TweenKind.MoveLocal: return t.localPosition;
             case TweenKind.Scale: return t.localScale;
             case TweenKind.Rotate: return t.eulerAngles;
             default: return t.localEulerAngles;
@@ -116,6 +117,7 @@ public class LTDescr
         switch (kind)
         {
             case TweenKind.Move: t.position = value; break;
+            case TweenKind.MoveLocal: t.localPosition = value; break;
             case TweenKind.Scale: t.localScale = value; break;
             case TweenKind.Rotate: t.eulerAngles = value; break;
             default: t.localEulerAngles = value; break;

@@ -12,6 +12,11 @@ public static class LeanTween
         return Add(new LTDescr(gameObject, LTDescr.TweenKind.Move, to, time));
     }
 
+    public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
+    {
+        return Add(new LTDescr(gameObject, LTDescr.TweenKind.MoveLocal, to, time));
+    }
+
     public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
     {
         return Add(new LTDescr(gameObject, LTDescr.TweenKind.Scale, to, time));

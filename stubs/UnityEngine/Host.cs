@@ -16,6 +16,11 @@ namespace UnityEngine
         public static void Reset()
         {
             Engine.Reset();
+            GameServer.Reset();
+            AppStoreBilling.Reset();
+            AdNetwork.Reset();
+            LeaderboardService.Reset();
+            GameAnalyticsSDK.GameAnalytics.Events.Clear();
         }
 
         public static void RegisterScene(string name, Action build)

@@ -28,13 +28,8 @@ public class AnimateTweenUsingPositionArray : MonoBehaviour
 
     public void MoveToPostion(int index, bool useEstimatedTime, float seconds, Action onComplete)
     {
-        Vector3 target = positions[index];
-        if (transform.parent != null)
-        {
-            target = transform.parent.TransformPoint(target);
-        }
         LeanTween.cancel(gameObject);
-        LTDescr tween = LeanTween.move(gameObject, target, seconds).setUseEstimatedTime(useEstimatedTime);
+        LTDescr tween = LeanTween.moveLocal(gameObject, positions[index], seconds).setUseEstimatedTime(useEstimatedTime);
         if (onComplete != null)
         {
             tween.setOnComplete(onComplete);

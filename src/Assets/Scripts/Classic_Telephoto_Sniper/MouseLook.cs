@@ -345,7 +345,7 @@ public class MouseLook : MonoBehaviour
 
 	private void updateGun()
 	{
-		GunSelected = PreferenceManager.getSelectedGun();
+		GunSelected = SingeltonBase<SmartDiscountManager>.Instance.TryGunOfferActive == 1 ? SingeltonBase<SmartDiscountManager>.Instance.RunningOfferObject.GunId : PreferenceManager.getSelectedGun();
 		if ((bool)promoPanel)
 		{
 			promoPanel.SetActive(false);

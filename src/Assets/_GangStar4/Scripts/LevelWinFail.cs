@@ -226,7 +226,7 @@ public class LevelWinFail : MonoBehaviour
         SingeltonBase<MainMenuManager>.Instance.LoadMenuItems();
     }
 
-    private void setMissionDetails(Sniper3DLevelData data)
+    public static void setMissionDetails(Sniper3DLevelData data)
     {
         Constants.MissionTitle = data.Title;
         Constants.Objective = data.Objective;
