@@ -20,7 +20,7 @@ public static class Scenes
 		GameObject go = new GameObject(name);
 		if (parent != null)
 		{
-			go.transform.parent = parent.transform;
+			go.transform.SetParent(parent.transform, false);
 		}
 		go.SetActive(active);
 		return go;
@@ -34,6 +34,14 @@ public static class Scenes
 	static Text Label(string name, GameObject parent)
 	{
 		return Add<Text>(name, parent);
+	}
+
+	// A hidden text the game shows and hides (a hint, a warning).
+	static GameObject Sign(string name, GameObject parent, string text)
+	{
+		Text label = Add<Text>(name, parent, false);
+		label.text = text;
+		return label.gameObject;
 	}
 
 	static GameObject[] Many(string name, GameObject parent, int count, bool active = false)
@@ -102,12 +110,12 @@ public static class Scenes
 		}
 
 		Sniper3DGameplayTutorialManager tutorial = Add<Sniper3DGameplayTutorialManager>("Tutorial", null);
-		tutorial.dragHint = Make("DragHint", tutorial.gameObject, false);
-		tutorial.zoomButtonHint = Make("ZoomButtonHint", tutorial.gameObject, false);
-		tutorial.zoomScopeHint = Make("ZoomScopeHint", tutorial.gameObject, false);
-		tutorial.fireButtonHint = Make("FireButtonHint", tutorial.gameObject, false);
-		tutorial.eliminationHint = Make("EliminationHint", tutorial.gameObject, false);
-		tutorial.slowMoHint = Make("SlowMoHint", tutorial.gameObject, false);
+		tutorial.dragHint = Sign("DragHint", tutorial.gameObject, "Drag to aim");
+		tutorial.zoomButtonHint = Sign("ZoomButtonHint", tutorial.gameObject, "Tap zoom");
+		tutorial.zoomScopeHint = Sign("ZoomScopeHint", tutorial.gameObject, "Slide to zoom the scope");
+		tutorial.fireButtonHint = Sign("FireButtonHint", tutorial.gameObject, "Tap fire");
+		tutorial.eliminationHint = Sign("EliminationHint", tutorial.gameObject, "Eliminate the target");
+		tutorial.slowMoHint = Sign("SlowMoHint", tutorial.gameObject, "Tap to slow time");
 
 		Add<SquadSwitcher>("SquadSwitcher", null);
 		Add<ExitBehavior>("ExitButton", null);
@@ -121,7 +129,7 @@ public static class Scenes
 		PlayerScript player = playerObject.AddComponent<PlayerScript>();
 		GameObject cameraParent = Make("CameraParent", playerObject);
 		GameObject cam = Make("Camera", cameraParent);
-		cam.transform.localPosition = new Vector3(0f, 1.5f, 0f);
+		cam.transform.localPosition = new Vector3(0.44f, 1.5f, 0f);
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
 		cam.AddComponent<CameraFade>();
@@ -163,8 +171,8 @@ public static class Scenes
 		player.GameItems = Make("PlayerGameItems", hudObject);
 		hud.hudItems = Make("HudItems", hudObject, false);
 		hud.gameItems = Make("GameItems", hudObject, false);
-		hud.headShot = Make("HeadShot", hudObject, false);
-		hud.CivilianWarning = Make("CivilianWarning", hudObject, false);
+		hud.headShot = Sign("HeadShot", hudObject, "HEADSHOT");
+		hud.CivilianWarning = Sign("CivilianWarning", hudObject, "Civilian! Do not shoot");
 		hud.missionTitle = Label("MissionTitle", hudObject);
 		hud.Objective = Label("Objective", hudObject);
 		hud.Target = Label("Target", hudObject);
@@ -175,10 +183,10 @@ public static class Scenes
 		hud.enemiesKilledBar = Add<Image>("EnemiesKilledBar", hud.hudItems);
 		hud.HealthBar = Add<Image>("HealthBar", hud.hudItems);
 		hud.BreatherBar = Add<Image>("BreatherBar", hud.hudItems);
-		hud.aim = Make("Aim", hudObject);
+		hud.aim = Add<Image>("Aim", hudObject).gameObject;
 		hud.SoundText = Add<TextMesh>("SoundText", hudObject);
-		hud.zoomScope = Make("ZoomScope", hudObject, false);
-		hud.pausePanel = Make("PausePanel", hudObject, false);
+		hud.zoomScope = Add<Image>("ZoomScope", hudObject, false).gameObject;
+		hud.pausePanel = Sign("PausePanel", hudObject, "Paused");
 		ScopeZoomScript slider = Add<ScopeZoomScript>("ZoomSlider", hudObject);
 		look.scopeSlider = slider;
 		look.szs = slider;
@@ -207,6 +215,7 @@ public static class Scenes
 		winFail.CashReward = Label("CashReward", winFail.MainScreen.gameObject);
 		winFail.TimeBonusText = Label("TimeBonus", winFail.MainScreen.gameObject);
 		winFail.AccuracyText = Label("Accuracy", winFail.MainScreen.gameObject);
+		winFail.TimeBonusText.text = winFail.AccuracyText.text = "0";
 		winFail.HeadShots = Label("HeadShots", winFail.MainScreen.gameObject);
 		winFail.TotalReward = Label("TotalReward", winFail.MainScreen.gameObject);
 		winFail.TotalRewardGems = Label("TotalRewardGems", winFail.MainScreen.gameObject);
@@ -336,6 +345,7 @@ public static class Scenes
 		window.EndlessOverlay = Make("EndlessOverlay", missions, false);
 		window.EndlessOverlayText = Label("EndlessOverlayText", window.EndlessOverlay);
 		window.StartButton = Make("StartButton", missions);
+		window.StartButton.transform.localPosition = new Vector3(300f, -400f, 0f);
 		window.BuyButton = Make("BuyButton", window.SpecialOfferPanel.gameObject, false);
 		GameObject offer = window.SpecialOfferPanel.gameObject;
 		window.OriginalPriceText = Label("OriginalPrice", offer);

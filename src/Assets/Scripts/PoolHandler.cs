@@ -40,6 +40,7 @@ public class PoolHandler : MonoBehaviour
 
 	public GameObject CreateElectricEffect(Vector3 position)
 	{
+		Debug.Log("Electric sparks");
 		return (GameObject)Instantiate(electricEffect, position, Quaternion.identity);
 	}
 }

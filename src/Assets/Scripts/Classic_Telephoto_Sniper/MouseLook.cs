@@ -451,7 +451,7 @@ public class MouseLook : MonoBehaviour
 	private void OnFingerDown(FingerDownEvent ev)
 	{
 		rotationX = base.transform.localEulerAngles.y;
-		rotationY = 0f - base.transform.localEulerAngles.x;
+		rotationY = 0f - Mathf.DeltaAngle(0f, base.transform.localEulerAngles.x);
 		TargetX = rotationX;
 		TargetY = rotationY;
 	}
@@ -1304,10 +1304,13 @@ public class MouseLook : MonoBehaviour
 
 	private IEnumerator LookAtEnemyCoRoutine()
 	{
-		es = GetComponentInChildren<EmptyScript>();
+		if (es == null)
+		{
+			es = GetComponentInChildren<EmptyScript>();
+			es.transform.parent = es.transform.parent.parent;
+		}
 		if (es != null && enemytoLook != null)
 		{
-			es.transform.parent = es.transform.parent.parent;
 			es.transform.LookAt(enemytoLook.transform.position);
 			while (Vector3.Distance(base.transform.rotation.eulerAngles, es.transform.rotation.eulerAngles) > 0.5f && enemytoLook.activeInHierarchy)
 			{
