@@ -10,17 +10,16 @@ public static class Program
 		Scenes.Register();
 		string scene = args.Length > 0 ? args[0] : "Menu";
 		int level;
-		// Level<N> starts as it would for a player who reached mission N and pressed Start in the menu.
-		if (scene.StartsWith("Level") && int.TryParse(scene.Substring(5), out level))
+		// The game keeps mission N in scene Level<N-1> (LevelWinFail.OnNext): Level<N> starts mission N+1
+		// as it would for a player who reached it and pressed Start in the menu.
+		if (scene.StartsWith("Level") && int.TryParse(scene.Substring(5), out level) && level < 30)
 		{
-			Constants.Selected_Level = level;
-			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(level > 1);
-			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial2(level > 2);
-			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial3(level > 3);
-			if (level >= 1 && level <= 30)
-			{
-				LevelWinFail.setMissionDetails(new GameObject("Missions").AddComponent<Sniper3dEpisodeInfo>()._EpisodeData[0]._LevelData[level - 1]);
-			}
+			int mission = level + 1;
+			Constants.Selected_Level = mission;
+			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(mission > 1);
+			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial2(mission > 2);
+			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial3(mission > 3);
+			LevelWinFail.setMissionDetails(new GameObject("Missions").AddComponent<Sniper3dEpisodeInfo>()._EpisodeData[0]._LevelData[level]);
 		}
 		Host.LoadScene(scene);
 		string line;

@@ -9,7 +9,7 @@ public static class Scenes
 	{
 		Host.RegisterScene("LoadingScene", BuildLoading);
 		Host.RegisterScene("Menu", BuildMenu);
-		for (int i = 0; i <= 35; i++)
+		for (int i = 0; i < 30; i++)
 		{
 			Host.RegisterScene("Level" + i, BuildLevel);
 		}

@@ -158,7 +158,7 @@ public class MenuTests
 		TestGame.Load("Menu");
 		PreferenceManager.setLatestLevel(3);
 		TestGame.Run("wait 2", "press MainMenuManager.OnPlayNew", "press LevelWindowManager.OnStartPressed", "wait 3");
-		Assert.Equal("Level3", Application.loadedLevelName);
+		Assert.Equal("Level2", Application.loadedLevelName);
 		Assert.Equal(3, Constants.Selected_Level);
 		Assert.Equal("Courier", Constants.MissionTitle);
 		Assert.Equal(EnergyManager.MaxEnergy - 1, EnergyManager.EnergyValue);

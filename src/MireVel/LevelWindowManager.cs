@@ -331,7 +331,7 @@ public class LevelWindowManager : MonoBehaviour
                     EnergyManager.UseEnergy();
                     Constants.Selected_Level = level;
                     LevelWinFail.setMissionDetails(NormalLevelsInfo._EpisodeData[0]._LevelData[level - 1]);
-                    SwitchScreenScript.Target = "Level" + level;
+                    SwitchScreenScript.Target = "Level" + (level - 1);
                     Application.LoadLevel("LoadingScene");
                 }
             });
