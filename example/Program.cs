@@ -8,7 +8,17 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		Scenes.Register();
-		string scene = args.Length > 0 ? args[0] : "Menu";
+		Load(args.Length > 0 ? args[0] : "Menu");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			Commands.Run(line);
+		}
+		return 0;
+	}
+
+	public static void Load(string scene)
+	{
 		int level;
 		// The game keeps mission N in scene Level<N-1> (LevelWinFail.OnNext): Level<N> starts mission N+1
 		// as it would for a player who reached it and pressed Start in the menu.
@@ -22,11 +32,5 @@ public static class Program
 			LevelWinFail.setMissionDetails(new GameObject("Missions").AddComponent<Sniper3dEpisodeInfo>()._EpisodeData[0]._LevelData[level]);
 		}
 		Host.LoadScene(scene);
-		string line;
-		while ((line = Console.ReadLine()) != null)
-		{
-			Commands.Run(line);
-		}
-		return 0;
 	}
 }

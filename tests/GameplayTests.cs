@@ -6,11 +6,8 @@ public class GameplayTests
 {
 	static MouseLook Begin(int level = 5, int gun = 0)
 	{
-		TestGame.Load("Level" + (level - 1), level);
+		TestGame.Load("Level" + (level - 1));
 		PreferenceManager.setSelectedGun(gun);
-		Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(level > 1);
-		Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial2(level > 2);
-		Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial3(level > 3);
 		TestGame.Run("wait 1.5", "press MouseLook.OnBeginPressed");
 		return TestGame.Find<MouseLook>();
 	}
@@ -29,7 +26,7 @@ public class GameplayTests
 	[Fact]
 	public void MissionStartLoadsTheGunFadesInAndBeginShowsTheHud()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		PreferenceManager.setSelectedGun(11);
 		TestGame.Run("wait 1.5");
 		MouseLook look = TestGame.Find<MouseLook>();
@@ -219,7 +216,7 @@ public class GameplayTests
 		Assert.True(Shown("FireButtonHint") && !Shown("DragHint"));
 		TestGame.Run("wait 1", "press HudScript.ToggleZoom", "press MouseLook.LookAtEnemy Head", "wait 2", "key Space");
 		Assert.True(TestGame.Log.Contains("Soldier1 death animation (headshot)") && !Shown("FireButtonHint"));
-		TestGame.Load("Level0", 1);
+		TestGame.Load("Level0");
 		Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(true);
 		TestGame.Run("wait 1", "press MouseLook.OnBeginPressed");
 		Assert.False(Shown("DragHint"));

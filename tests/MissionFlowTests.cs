@@ -28,14 +28,14 @@ public class MissionFlowTests
 
 	static void Fail()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 1", "press MouseLook.OnBeginPressed", "press ExitBehavior.OnExit", "wait 6");
 	}
 
 	[Fact]
 	public void LevelStartSpawnsTheTargets()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 0.5", "press MouseLook.OnBeginPressed");
 		Assert.Same(TestGame.Find<LevelData>(), LMC.currentLevelData);
 		Assert.True(GameObject.Find("Truck").activeInHierarchy);
@@ -47,7 +47,7 @@ public class MissionFlowTests
 	[Fact]
 	public void WinningShowsTheResultsAndNextGoesToTheMenu()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		Constants.CashReward = 180;
 		TestGame.Run("wait 1", "press MouseLook.OnBeginPressed", "wait 1");
 		Kill("Robot");
@@ -76,7 +76,7 @@ public class MissionFlowTests
 	[Fact]
 	public void HitsOfAlertedSoldiersFailTheMissionAndRetryLoadsItAgain()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		Constants.CashReward = 180;
 		TestGame.Run("wait 2", "press MouseLook.OnBeginPressed", "key Space", "wait 60");
 		LevelWinFail results = TestGame.Find<LevelWinFail>();
@@ -108,7 +108,7 @@ public class MissionFlowTests
 	[Fact]
 	public void ContinueHidesTheStartAndGivesControlBack()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 1");
 		KillDirectly("Soldier1", "Soldier2", "Robot", "Truck");
 		Assert.False(TestGame.Find<MouseLook>().enabled);
@@ -121,14 +121,14 @@ public class MissionFlowTests
 	[Fact]
 	public void TimeBonusIsHeldBetweenTenAndHundred()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 0.5", "press MouseLook.OnBeginPressed");
 		KillDirectly("Soldier2", "Robot", "Truck");
 		Kill("Soldier1");
 		TestGame.Run("wait 15");
 		Assert.Equal("100", Text("TimeBonus"));
 
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 0.5", "press MouseLook.OnBeginPressed", "wait 200");
 		KillDirectly("Soldier2", "Robot", "Truck");
 		Kill("Soldier1");
@@ -139,7 +139,7 @@ public class MissionFlowTests
 	[Fact]
 	public void WinIsStoredAsFinishedOnlyAfterTheServersSuccess()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 2", "press MouseLook.OnBeginPressed", "key Space");
 		KillDirectly("Soldier1", "Soldier2", "Robot", "Truck");
 		for (int i = 0; i < 90 && TestGame.Find<LevelWinFail>() == null; i++)

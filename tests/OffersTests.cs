@@ -23,7 +23,7 @@ public class OffersTests
 	[Fact]
 	public void SecondLossOffersTheNextGunBoughtWithCoinsOrRefusedByTheStore()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		SmartDiscountManager.Instance.LevelFailedTimes = 1;
 		Lose();
 		Assert.True(In(Offer.panel));
@@ -51,7 +51,7 @@ public class OffersTests
 	[Fact]
 	public void FirstBossLossOffersATrialThatRestartsWithThatGun()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		LevelInfoManager.Instance.SelectedLevelType = LevelInfoManager.LevelType.Boss;
 		Lose();
 		Assert.True(In(Offer.TryGunScreen));
@@ -69,7 +69,7 @@ public class OffersTests
 	[Fact]
 	public void LaterBossOpensWithTheOfferAndItsLossWrapsTheWarningAtFifty()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		LevelInfoManager.Instance.SelectedLevelType = LevelInfoManager.LevelType.Boss;
 		LevelInfoManager.Instance.SelectedBossLevel = 2;
 		TestGame.Run("wait 1");
@@ -86,12 +86,12 @@ public class OffersTests
 	[Fact]
 	public void PauseAndQuitShowsTheLoadedAdButNoneAnywhereOnceAdsAreRemoved()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TestGame.Run("wait 2", "press HudScript.onPause", "press HudScript.onPauseYes");
 		Assert.Contains("[ads] load video: loaded", TestGame.Log);
 		Assert.Contains("[ads] show video", TestGame.Log);
 
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		PreferenceManager.AdsRemoved = true;
 		Lose();
 		TestGame.Run("press LevelWinFail.OnMainMenu", "wait 5");
@@ -101,13 +101,13 @@ public class OffersTests
 	[Fact]
 	public void EvenLevelEndsWithAnInterstitialOrCrossPromotionWhenNoneLoaded()
 	{
-		TestGame.Load("Level5", 6);
+		TestGame.Load("Level5");
 		Lose();
 		Assert.Contains("[ads] load interstitial: loaded", TestGame.Log);
 		Assert.Contains("[ads] show interstitial", TestGame.Log);
 		Assert.DoesNotContain("[ads] cross promotion, level 6", TestGame.Log);
 
-		TestGame.Load("Level5", 6);
+		TestGame.Load("Level5");
 		AdNetwork.HasInventory = false;
 		Lose();
 		Assert.Contains("[ads] show interstitial: none loaded", TestGame.Log);
@@ -117,7 +117,7 @@ public class OffersTests
 	[Fact]
 	public void LossAndFlowStringsReachAnalytics()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		Lose();
 		Assert.Contains("design Mission5:Failure", GameAnalytics.Events);
 		Assert.Contains("progression Fail CartoonEnv:Fail:Mission5 score 0", GameAnalytics.Events);
@@ -132,7 +132,7 @@ public class OffersTests
 	[Fact]
 	public void OfferSkipsUnlockedGunsAndFindsNoneWhenAllAreUnlocked()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		SmartDiscountManager discount = SmartDiscountManager.Instance;
 		Constants.setIsGunUnLocked(2, true);
 		discount.CalculateDiscountForCurrentGun();
@@ -152,7 +152,7 @@ public class OffersTests
 	[Fact]
 	public void OfferTimerCountsDownToOfferEndTimeWhichOutlastsTheScene()
 	{
-		TestGame.Load("Level4", 5);
+		TestGame.Load("Level4");
 		TimeSpan left = SmartDiscountManager.Instance.RemainingOfferTime();
 		Assert.Equal(2, left.Days);
 		Assert.Equal(23, left.Hours);

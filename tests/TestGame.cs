@@ -28,7 +28,7 @@ public static class TestGame
 		}
 	}
 
-	public static void Load(string scene, int level = 1)
+	public static void Load(string scene)
 	{
 		Host.Reset();
 		foreach (KeyValuePair<FieldInfo, object> first in firstValues)
@@ -39,8 +39,7 @@ public static class TestGame
 		LMC.g_enemyUnitsRemaining = 0;
 		Methods.resumeGame();
 		Log.Clear();
-		Constants.Selected_Level = level;
-		Host.LoadScene(scene);
+		Program.Load(scene);
 	}
 
 	public static void Run(params string[] commands)
