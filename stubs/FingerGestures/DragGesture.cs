@@ -3,6 +3,5 @@ using UnityEngine;
 
 public class DragGesture
 {
-    public Vector2 Position;
     public Vector2 DeltaMove;
 }

@@ -28,7 +28,6 @@ public class DragRecognizer : MonoBehaviour
             return;
         }
         DragGesture gesture = new DragGesture();
-        gesture.Position = new Vector2(position.x, position.y);
         gesture.DeltaMove = new Vector2(position.x - lastPosition.x, position.y - lastPosition.y);
         lastPosition = position;
         if (OnGesture != null)

@@ -11,7 +11,6 @@ public class FingerDownDetector : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && OnFingerDown != null)
         {
             FingerDownEvent ev = new FingerDownEvent();
-            ev.Position = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             OnFingerDown(ev);
         }
     }

@@ -3,10 +3,5 @@ public static class FingerGestures
 {
     public enum SwipeDirection
     {
-        None,
-        Right,
-        Left,
-        Up,
-        Down
     }
 }

@@ -3,23 +3,13 @@ namespace GoogleMobileAds.Api
 {
     public class BannerView
     {
-        public string AdUnitId;
-        public bool IsShown;
-
-        public BannerView(string adUnitId)
-        {
-            AdUnitId = adUnitId;
-        }
-
         public void Show()
         {
-            IsShown = true;
             UnityEngine.Debug.Log("[admob] banner shown");
         }
 
         public void Hide()
         {
-            IsShown = false;
             UnityEngine.Debug.Log("[admob] banner hidden");
         }
     }

@@ -14,7 +14,6 @@ public class LTDescr
     private Vector3 from;
     private Vector3 to;
     private float time;
-    private float delay;
     private float passed;
     private bool started;
     private bool pingPong;
@@ -52,24 +51,9 @@ public class LTDescr
         return this;
     }
 
-    public LTDescr setDelay(float delay)
-    {
-        this.delay = delay;
-        return this;
-    }
-
     // Advances the tween by dt seconds; returns true when it has finished.
     internal bool Advance(float dt)
     {
-        if (delay > 0f)
-        {
-            delay -= dt;
-            if (delay > 0f)
-            {
-                return false;
-            }
-            dt = -delay;
-        }
         if (!started)
         {
             started = true;
@@ -140,20 +124,11 @@ public class LTDescr
 
     private static float Ease(LeanTweenType type, float t)
     {
-        const float back = 1.70158f;
         switch (type)
         {
             case LeanTweenType.easeInQuad: return t * t;
-            case LeanTweenType.easeOutQuad: return t * (2f - t);
-            case LeanTweenType.easeInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-            case LeanTweenType.easeInCubic: return t * t * t;
-            case LeanTweenType.easeOutCubic: return 1f - (1f - t) * (1f - t) * (1f - t);
             case LeanTweenType.easeInOutCubic: return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
-            case LeanTweenType.easeInSine: return 1f - Mathf.Cos(t * Mathf.PI * 0.5f);
             case LeanTweenType.easeOutSine: return Mathf.Sin(t * Mathf.PI * 0.5f);
-            case LeanTweenType.easeInOutSine: return 0.5f * (1f - Mathf.Cos(t * Mathf.PI));
-            case LeanTweenType.easeInBack: return t * t * ((back + 1f) * t - back);
-            case LeanTweenType.easeOutBack: return 1f + (t - 1f) * (t - 1f) * ((back + 1f) * (t - 1f) + back);
             default: return t;
         }
     }

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: UI controls (Selectable, Button, Slider).
+// Part of the stand-in for the Unity engine: UI controls (Selectable, Button).
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(RectTransform))]
@@ -9,14 +9,5 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
-    }
-
-    public class Slider : Selectable
-    {
-        float current;
-
-        public float minValue { get; set; } = 0f;
-        public float maxValue { get; set; } = 1f;
-        public float value { get => current; set => current = Mathf.Clamp(value, minValue, maxValue); }
     }
 }

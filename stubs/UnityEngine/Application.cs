@@ -9,8 +9,6 @@ namespace UnityEngine
     {
         public static string loadedLevelName => Engine.SceneName;
         public static void LoadLevel(string name) => Engine.PendingScene = name;
-        public static void OpenURL(string url) => Debug.Log("[Application] OpenURL " + url);
-        public static void Quit() => Debug.Log("[Application] Quit");
     }
 
     public static class Screen
@@ -32,7 +30,6 @@ namespace UnityEngine
         }
 
         public string text { get; }
-        public override string ToString() => text;
     }
 
     public static class Resources
@@ -40,7 +37,6 @@ namespace UnityEngine
         static readonly Dictionary<(string, Type), Object> placeholders = new Dictionary<(string, Type), Object>();
 
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-        public static Object Load(string path) => Load(path, typeof(Object));
 
         // text assets come from <app>/Resources/<path>.<any extension>; art and audio are blank placeholders named after the file
         public static Object Load(string path, Type type)
@@ -68,12 +64,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Host.Log?.Invoke(message == null ? "Null" : message.ToString());
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Log("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Log("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception exception) => Log(exception);
-        public static void LogException(Exception exception, Object context) => Log(exception);
     }
 }

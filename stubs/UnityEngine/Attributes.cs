@@ -7,31 +7,9 @@ namespace UnityEngine
     {
     }
 
-    public sealed class SerializeField : Attribute
-    {
-    }
-
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
     public sealed class RangeAttribute : PropertyAttribute
     {
         public RangeAttribute(float min, float max)
-        {
-        }
-    }
-
-    public class HeaderAttribute : PropertyAttribute
-    {
-        public HeaderAttribute(string header)
-        {
-        }
-    }
-
-    public class TooltipAttribute : PropertyAttribute
-    {
-        public TooltipAttribute(string tooltip)
         {
         }
     }

@@ -141,7 +141,7 @@ namespace UnityEngine
                     mb.started = true;
                     if (Call(mb, "Start") is IEnumerator routine)
                     {
-                        StartCoroutine(mb, routine, "Start");
+                        StartCoroutine(mb, routine);
                     }
                 }
             }
@@ -221,7 +221,7 @@ namespace UnityEngine
 
         // ---- coroutines: run to the first yield at once, then resume in the frame phases ----
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null || owner.destroyed)
             {
@@ -232,7 +232,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, routine = routine, method = method };
+            var c = new Coroutine { owner = owner, routine = routine };
             Coroutines.Add(c);
             Advance(c);
             return c;
@@ -269,7 +269,7 @@ namespace UnityEngine
                 if (y is Coroutine || y is IEnumerator)
                 {
                     // a nested routine or a started coroutine: wait for it, and go on at once when it ends
-                    Coroutine child = y as Coroutine ?? StartCoroutine(c.owner, (IEnumerator)y, null);
+                    Coroutine child = y as Coroutine ?? StartCoroutine(c.owner, (IEnumerator)y);
                     if (child == null || child.done)
                     {
                         continue;

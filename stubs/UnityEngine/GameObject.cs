@@ -8,8 +8,7 @@ namespace UnityEngine
 {
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1
+        RequireReceiver = 0
     }
 
     public sealed class GameObject : Object
@@ -20,17 +19,8 @@ namespace UnityEngine
         internal bool dying;
         Transform tr;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, new Transform())
         {
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            Array.ForEach(components, t => AddComponent(t));
         }
 
         internal GameObject(string name, Transform transform)
@@ -49,18 +39,14 @@ namespace UnityEngine
         public int layer { get; set; }
         public bool activeSelf => activeSelfField;
         public bool activeInHierarchy => activeSelfField && (tr.parentField is null || tr.parentField.gameObject.activeInHierarchy);
-        public bool CompareTag(string tag) => this.tag == tag;
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component GetComponent(Type type) => components.Find(c => type.IsInstanceOfType(c) && !c.destroyed);
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Engine.Tree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public static GameObject Find(string name) => Engine.Objects.Find(go => go.name == name && go.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Objects.Find(go => go.tag == tag && go.activeInHierarchy);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects.FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
 
         public void SetActive(bool value)
         {
@@ -146,11 +132,6 @@ namespace UnityEngine
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
-        }
-
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            Engine.Tree(this).ForEach(go => go.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver));
         }
     }
 }

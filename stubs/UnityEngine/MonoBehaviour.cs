@@ -12,25 +12,10 @@ namespace UnityEngine
         internal bool live;
 
         public static void print(object message) => Debug.Log(message);
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public void StopCoroutine(string methodName) => Engine.Coroutines.FindAll(c => ReferenceEquals(c.owner, this) && c.method == methodName).ForEach(Engine.Stop);
-        public void StopCoroutine(IEnumerator routine) => Engine.Coroutines.FindAll(c => ReferenceEquals(c.owner, this) && ReferenceEquals(c.routine, routine)).ForEach(Engine.Stop);
         public void StopAllCoroutines() => Engine.StopAll(this);
         public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time, -1f);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Invoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
-        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking() => Engine.Invokes.Exists(i => ReferenceEquals(i.target, this));
-        public bool IsInvoking(string methodName) => Engine.Invokes.Exists(i => ReferenceEquals(i.target, this) && i.method == methodName);
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && ReferenceEquals(routine.owner, this))
-            {
-                Engine.Stop(routine);
-            }
-        }
 
         public Coroutine StartCoroutine(string methodName, object value)
         {
@@ -44,7 +29,7 @@ namespace UnityEngine
                 return null;
             }
             object[] args = m.GetParameters().Length == 1 ? new[] { value } : null;
-            return Engine.StartCoroutine(this, (IEnumerator)Engine.Run(m, this, args), methodName);
+            return Engine.StartCoroutine(this, (IEnumerator)Engine.Run(m, this, args));
         }
     }
 }

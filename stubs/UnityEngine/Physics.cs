@@ -7,28 +7,12 @@ namespace UnityEngine
     public enum ForceMode
     {
         Force = 0,
-        Impulse = 1,
-        VelocityChange = 2,
-        Acceleration = 5
-    }
-
-    public struct Ray
-    {
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction.normalized;
-        }
-
-        public Vector3 origin { get; set; }
-        public Vector3 direction { get; set; }
-        public Vector3 GetPoint(float distance) => origin + direction * distance;
+        Impulse = 1
     }
 
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider { get; internal set; }
         public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
@@ -38,18 +22,6 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-            => RaycastAll(origin, direction, maxDistance, layerMask).Length > 0;
-
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(ray.origin, ray.direction, maxDistance, layerMask);
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
-
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-            => RaycastAll(ray.origin, ray.direction, maxDistance, layerMask);
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
@@ -139,9 +111,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            Vector3 n = Vector3.zero;
-            n[axis] = -Math.Sign(d[axis]);
-            hit = new RaycastHit { point = origin + dir * enter, distance = enter, normal = (t.rotation * Vector3.Divide(n, t.lossyScale)).normalized, collider = this };
+            hit = new RaycastHit { point = origin + dir * enter, distance = enter, collider = this };
             return true;
         }
     }
@@ -152,7 +122,6 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
         public bool isKinematic { get; set; }
         public bool freezeRotation { get; set; }
-        public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) => AddForce(new Vector3(x, y, z), mode);
 
         // no simulation here: a force only changes velocity
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
@@ -161,13 +130,12 @@ namespace UnityEngine
             {
                 return;
             }
-            float scale = mode == ForceMode.Force ? Time.fixedDeltaTime / mass : mode == ForceMode.Acceleration ? Time.fixedDeltaTime : mode == ForceMode.Impulse ? 1f / mass : 1f;
+            float scale = mode == ForceMode.Force ? Time.fixedDeltaTime / mass : mode == ForceMode.Impulse ? 1f / mass : 1f;
             velocity += force * scale;
         }
     }
 
     public class CharacterJoint : Component
     {
-        public Rigidbody connectedBody { get; set; }
     }
 }

@@ -6,12 +6,9 @@ namespace UnityEngine
     public static class Time
     {
         internal static double timeD;
-        internal static double realD;
         static float scale = 1f;
 
         public static float time => (float)timeD;
-        public static float realtimeSinceStartup => (float)realD;
-        public static float unscaledTime => (float)realD;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
@@ -29,12 +26,11 @@ namespace UnityEngine
             unscaledDeltaTime = dt;
             deltaTime = dt * scale;
             timeD += deltaTime;
-            realD += dt;
         }
 
         internal static void Reset()
         {
-            timeD = realD = 0;
+            timeD = 0;
             scale = 1f;
             deltaTime = unscaledDeltaTime = 0f;
             frameCount = 0;

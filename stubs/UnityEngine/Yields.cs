@@ -22,34 +22,12 @@ namespace UnityEngine
     {
     }
 
-    // runs as a nested coroutine that yields a frame while keepWaiting
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly double until;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            until = Time.realD + time;
-        }
-
-        public override bool keepWaiting => Time.realD < until;
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal enum Wait { Frame, Seconds, EndOfFrame, Child }
 
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string method;
         internal Wait kind;
         internal int frame;
         internal double until;
