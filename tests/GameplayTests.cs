@@ -17,8 +17,6 @@ public class GameplayTests
 		TestGame.Run("press MouseLook.LookAtEnemy " + target, "wait 2", "key Space", "wait 1");
 	}
 
-	static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
-
 	static bool Shown(string name) => GameObject.Find(name) != null;
 
 	static Image Bar(string name) => GameObject.Find(name).GetComponent<Image>();
@@ -36,7 +34,7 @@ public class GameplayTests
 		Assert.False(Shown("EnemyCount"));
 		TestGame.Run("press MouseLook.OnBeginPressed");
 		Assert.False(Shown("BeginScreen"));
-		Assert.Equal("0/4", Text("EnemyCount"));
+		Assert.Equal("0/4", TestGame.Text("EnemyCount"));
 	}
 
 	[Fact]
@@ -78,13 +76,13 @@ public class GameplayTests
 	{
 		Begin();
 		Shoot("Soldier2");
-		Assert.Equal("4", Text("GunBullets"));
+		Assert.Equal("4", TestGame.Text("GunBullets"));
 		Assert.Contains(TestGame.Log, l => l.StartsWith("Blood splat"));
 		Assert.DoesNotContain("Soldier2 death animation", TestGame.Log);
 		TestGame.Run("press MouseLook.LookAtEnemy Head", "wait 2", "key Space");
 		Assert.Contains("Soldier1 death animation (headshot)", TestGame.Log);
 		Assert.True(Shown("HeadShot"));
-		Assert.Equal("1/4", Text("EnemyCount"));
+		Assert.Equal("1/4", TestGame.Text("EnemyCount"));
 		Assert.Equal(0.25f, Bar("EnemiesKilledBar").fillAmount);
 	}
 
@@ -110,11 +108,11 @@ public class GameplayTests
 		{
 			TestGame.Run("key Space", "wait 1");
 		}
-		Assert.Equal("0", Text("GunBullets"));
+		Assert.Equal("0", TestGame.Text("GunBullets"));
 		TestGame.Run("key Space", "wait 0.5");
-		Assert.Equal("0", Text("GunBullets"));
+		Assert.Equal("0", TestGame.Text("GunBullets"));
 		TestGame.Run("wait 0.6");
-		Assert.Equal("5", Text("GunBullets"));
+		Assert.Equal("5", TestGame.Text("GunBullets"));
 	}
 
 	[Fact]
@@ -244,9 +242,9 @@ public class GameplayTests
 		TestGame.Run("press MouseLook.disableFireControl", "key Space");
 		Assert.Equal(0, Constants.Bullet_Fired);
 		TestGame.Run("press MouseLook.enableFireControl", "key Space");
-		Assert.Equal("4", Text("GunBullets"));
+		Assert.Equal("4", TestGame.Text("GunBullets"));
 		TestGame.Run("press MouseLook.reloadTheGun", "wait 2.1");
-		Assert.Equal("5", Text("GunBullets"));
+		Assert.Equal("5", TestGame.Text("GunBullets"));
 		TestGame.Run("press MouseLook.LookAtEnemy Soldier1", "wait 2", "press MouseLook.PerformRaycast Soldier1");
 		Assert.True(GameObject.Find("Soldier1").GetComponent<Rigidbody>().velocity.z > 50f);
 		TestGame.Run("press MouseLook.setSpecificGun 7");

@@ -7,25 +7,20 @@ public class MenuTests
 	static MainMenuManager Menu { get { return TestGame.Find<MainMenuManager>(); } }
 	static LevelWindowManager Window { get { return TestGame.Find<LevelWindowManager>(); } }
 
-	static bool In(AnimateTweenUsingPositionArray panel)
-	{
-		return panel.transform.localPosition == panel.positions[0];
-	}
-
 	[Fact]
 	public void MainMenuBringsBarsInAndFromGameplayOpensLevelWindowThenLevelUp()
 	{
 		TestGame.Load("Menu");
 		TestGame.Run("wait 2");
-		Assert.True(In(Menu.TopBar) && In(Menu.MainMenuBottomBar));
+		Assert.True(TestGame.In(Menu.TopBar) && TestGame.In(Menu.MainMenuBottomBar));
 		Assert.True(Menu.MainMenuBottomBar.GetComponentInChildren<UnityEngine.UI.Button>().transform.localScale != Vector3.one);
 
 		TestGame.Load("Menu");
 		Constants.isComingFromGameplay = true;
 		TestGame.Run("wait 2");
-		Assert.True(In(Menu.LevelModes) && In(Menu.BackButton) && !In(Menu.LevelUp));
+		Assert.True(TestGame.In(Menu.LevelModes) && TestGame.In(Menu.BackButton) && !TestGame.In(Menu.LevelUp));
 		TestGame.Run("wait 3");
-		Assert.True(In(Menu.LevelUp));
+		Assert.True(TestGame.In(Menu.LevelUp));
 	}
 
 	[Fact]
@@ -47,12 +42,12 @@ public class MenuTests
 			Tuple.Create("OnIAPGetCash", iap.CashPanel),
 			Tuple.Create("OnCongratspanel", menu.CongratsPanel)
 		};
-		Assert.True(In(menu.LevelModes));
+		Assert.True(TestGame.In(menu.LevelModes));
 		foreach (Tuple<string, AnimateTweenUsingPositionArray> button in buttons)
 		{
-			Assert.False(In(button.Item2));
+			Assert.False(TestGame.In(button.Item2));
 			TestGame.Run("press MainMenuManager." + button.Item1, "wait 1.1");
-			Assert.True(In(button.Item2), button.Item1);
+			Assert.True(TestGame.In(button.Item2), button.Item1);
 		}
 		Assert.Equal("10", menu.Energy.GetComponent<GetMoreEnergyScript>().EnergyText.text);
 		Assert.Equal(2, Constants.CURRENT_EPISODE);
@@ -64,11 +59,11 @@ public class MenuTests
 	{
 		TestGame.Load("Menu");
 		TestGame.Run("wait 2", "press MainMenuManager.OnPlayNew", "press MainMenuManager.OnEnergyPressed", "wait 1");
-		Assert.False(In(Menu.Energy));
+		Assert.False(TestGame.In(Menu.Energy));
 		TestGame.Run("press MainMenuManager.OnEnergyPressed", "wait 1", "press MainMenuManager.OnBackButtonPressed", "wait 1");
-		Assert.True(!In(Menu.Energy) && In(Menu.LevelModes));
+		Assert.True(!TestGame.In(Menu.Energy) && TestGame.In(Menu.LevelModes));
 		TestGame.Run("press MainMenuManager.OnBackButtonPressed", "wait 1");
-		Assert.True(!In(Menu.LevelModes) && In(Menu.MainMenuBottomBar));
+		Assert.True(!TestGame.In(Menu.LevelModes) && TestGame.In(Menu.MainMenuBottomBar));
 	}
 
 	[Fact]
@@ -136,7 +131,7 @@ public class MenuTests
 		Assert.Equal(290, Constants.getPlayerCoins());
 		Assert.True(Constants.getIsGunUnLocked(2));
 		Assert.Equal(1, PreferenceManager.getSelectedGun());
-		Assert.True(In(Menu.CongratsPanel) && window.RewardGuns[1].activeSelf);
+		Assert.True(TestGame.In(Menu.CongratsPanel) && window.RewardGuns[1].activeSelf);
 		Assert.Equal("Ranger", SmartDiscountManager.Instance.RunningOfferObject.GunName);
 	}
 
@@ -149,7 +144,7 @@ public class MenuTests
 		Assert.Contains("[billing] purchase gun_offer_2: not paid", TestGame.Log);
 		Assert.False(Constants.getIsGunUnLocked(2));
 		Assert.Equal(0, PreferenceManager.getSelectedGun());
-		Assert.False(In(Menu.CongratsPanel));
+		Assert.False(TestGame.In(Menu.CongratsPanel));
 	}
 
 	[Fact]

@@ -21,11 +21,6 @@ public class MissionFlowTests
 		}
 	}
 
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
-	}
-
 	static void Fail()
 	{
 		TestGame.Load("Level4");
@@ -41,7 +36,7 @@ public class MissionFlowTests
 		Assert.True(GameObject.Find("Truck").activeInHierarchy);
 		Assert.Equal(4, LMC.g_enemyUnitsRemaining);
 		Assert.Equal(4, TestGame.Find<Sniper3DEnemyHandler>().totalEnemies);
-		Assert.Equal("0/4", Text("EnemyCount"));
+		Assert.Equal("0/4", TestGame.Text("EnemyCount"));
 	}
 
 	[Fact]
@@ -58,10 +53,10 @@ public class MissionFlowTests
 		LevelWinFail results = TestGame.Find<LevelWinFail>();
 		Assert.True(results.WinTitle.activeSelf);
 		Assert.False(results.LoseTitle.activeSelf);
-		Assert.Equal("180", Text("CashReward"));
-		int total = int.Parse(Text("TimeBonus")) + int.Parse(Text("Accuracy"));
-		Assert.InRange(int.Parse(Text("TimeBonus")), 11, 99);
-		Assert.Equal(total.ToString(), Text("TotalReward"));
+		Assert.Equal("180", TestGame.Text("CashReward"));
+		int total = int.Parse(TestGame.Text("TimeBonus")) + int.Parse(TestGame.Text("Accuracy"));
+		Assert.InRange(int.Parse(TestGame.Text("TimeBonus")), 11, 99);
+		Assert.Equal(total.ToString(), TestGame.Text("TotalReward"));
 		Assert.Equal(total, LeaderboardService.GetScore(LeaderBoardManager.ScoreBoard));
 		Assert.Equal(2, LevelInfoManager.Instance.UnlockedSniperLevel);
 		Assert.True(PreferenceManager.GetHasFinishedLevel(5));
@@ -83,8 +78,8 @@ public class MissionFlowTests
 		Assert.Equal(0f, TestGame.Find<PlayerScript>().playerCurrentHealth);
 		Assert.True(results.LoseTitle.activeSelf);
 		Assert.True(GameObject.Find("RetryButton").activeSelf);
-		Assert.Equal("0", Text("CashReward"));
-		Assert.Equal("0", Text("TotalReward"));
+		Assert.Equal("0", TestGame.Text("CashReward"));
+		Assert.Equal("0", TestGame.Text("TotalReward"));
 		Assert.Contains("[GA] design Mission5:Failure", TestGame.Log);
 		Assert.False(PreferenceManager.GetHasFinishedLevel(5));
 
@@ -126,14 +121,14 @@ public class MissionFlowTests
 		KillDirectly("Soldier2", "Robot", "Truck");
 		Kill("Soldier1");
 		TestGame.Run("wait 15");
-		Assert.Equal("100", Text("TimeBonus"));
+		Assert.Equal("100", TestGame.Text("TimeBonus"));
 
 		TestGame.Load("Level4");
 		TestGame.Run("wait 0.5", "press MouseLook.OnBeginPressed", "wait 200");
 		KillDirectly("Soldier2", "Robot", "Truck");
 		Kill("Soldier1");
 		TestGame.Run("wait 15");
-		Assert.Equal("10", Text("TimeBonus"));
+		Assert.Equal("10", TestGame.Text("TimeBonus"));
 	}
 
 	[Fact]

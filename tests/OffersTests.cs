@@ -10,11 +10,6 @@ public class OffersTests
 		TestGame.Run("wait 2", "press MouseLook.OnBeginPressed", "wait 1", "key Space", "wait 60");
 	}
 
-	static bool In(AnimateTweenUsingPositionArray panel)
-	{
-		return panel.gameObject.activeSelf && panel.transform.localPosition == panel.positions[0];
-	}
-
 	static GameplaySpecialOfferUIHandler Offer
 	{
 		get { return TestGame.Find<GameplaySpecialOfferUIHandler>(); }
@@ -26,7 +21,7 @@ public class OffersTests
 		TestGame.Load("Level4");
 		SmartDiscountManager.Instance.LevelFailedTimes = 1;
 		Lose();
-		Assert.True(In(Offer.panel));
+		Assert.True(TestGame.In(Offer.panel));
 		Assert.Equal("Hunter", Offer.GunName.text);
 		Assert.Equal("300", Offer.OriginalPrice.text);
 		Assert.Equal("210", Offer.discountedPrice.text);
@@ -36,7 +31,7 @@ public class OffersTests
 		Assert.True(Constants.getIsGunUnLocked(2));
 		Assert.Equal(290, Constants.getPlayerCoins());
 		Assert.True(TestGame.Find<MouseLook>().GunsSection[1].activeSelf);
-		Assert.False(In(Offer.panel));
+		Assert.False(TestGame.In(Offer.panel));
 
 		TestGame.Run("press LevelWinFail.OnRetry", "wait 3");
 		SmartDiscountManager.Instance.LevelFailedTimes = 1;
@@ -54,10 +49,10 @@ public class OffersTests
 		TestGame.Load("Level4");
 		LevelInfoManager.Instance.SelectedLevelType = LevelInfoManager.LevelType.Boss;
 		Lose();
-		Assert.True(In(Offer.TryGunScreen));
+		Assert.True(TestGame.In(Offer.TryGunScreen));
 		Assert.Equal("Hunter", Offer.TryGunName.text);
 		Assert.True(Offer.tryGunModels[1].activeSelf);
-		Assert.False(In(Offer.panel));
+		Assert.False(TestGame.In(Offer.panel));
 
 		TestGame.Run("press GameplaySpecialOfferUIHandler.onTryPressed", "wait 3");
 		Assert.Equal(1, SmartDiscountManager.Instance.TryGunOfferActive);
@@ -73,12 +68,12 @@ public class OffersTests
 		LevelInfoManager.Instance.SelectedLevelType = LevelInfoManager.LevelType.Boss;
 		LevelInfoManager.Instance.SelectedBossLevel = 2;
 		TestGame.Run("wait 1");
-		Assert.True(In(Offer.panel));
+		Assert.True(TestGame.In(Offer.panel));
 		TestGame.Run("press GameplaySpecialOfferUIHandler.onNoThanxPressed", "wait 1");
-		Assert.False(In(Offer.panel) || Offer.GunsModels[1].activeSelf);
+		Assert.False(TestGame.In(Offer.panel) || Offer.GunsModels[1].activeSelf);
 
 		Lose();
-		Assert.True(In(Offer.panel) && Offer.GunsModels[1].activeSelf);
+		Assert.True(TestGame.In(Offer.panel) && Offer.GunsModels[1].activeSelf);
 		Assert.Equal("I warned you earlier that it will be hard. Try\nthis gun for more damage", Offer.descriptionText.text);
 		Assert.Equal(0, SmartDiscountManager.Instance.BossFailedTimes);
 	}

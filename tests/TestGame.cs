@@ -54,4 +54,14 @@ public static class TestGame
 	{
 		return (T)Commands.Find(typeof(T).Name);
 	}
+
+	public static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+	}
+
+	public static bool In(AnimateTweenUsingPositionArray panel)
+	{
+		return panel.gameObject.activeSelf && panel.transform.localPosition == panel.positions[0];
+	}
 }
