@@ -26,6 +26,8 @@ public static class Program
 		{
 			int mission = level + 1;
 			Constants.Selected_Level = mission;
+			LevelInfoManager.Instance.SelectedSniperLevel = LevelInfoManager.Instance.UnlockedSniperLevel = mission;
+			LevelInfoManager.Instance.SetPreferenceForOldPlayers = 1;
 			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(mission > 1);
 			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial2(mission > 2);
 			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial3(mission > 3);

@@ -58,7 +58,7 @@ public class MissionFlowTests
 		Assert.InRange(int.Parse(TestGame.Text("TimeBonus")), 11, 99);
 		Assert.Equal(total.ToString(), TestGame.Text("TotalReward"));
 		Assert.Equal(total, LeaderboardService.GetScore(LeaderBoardManager.ScoreBoard));
-		Assert.Equal(2, LevelInfoManager.Instance.UnlockedSniperLevel);
+		Assert.Equal(6, LevelInfoManager.Instance.UnlockedSniperLevel);
 		Assert.True(PreferenceManager.GetHasFinishedLevel(5));
 		Assert.Equal(Vector3.zero, results.MainScreen.transform.localPosition);
 
@@ -66,6 +66,7 @@ public class MissionFlowTests
 		Assert.Equal("LoadingScene", Application.loadedLevelName);
 		TestGame.Run("wait 1.5");
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal("6 / 30", TestGame.Text("MissionTitle"));
 	}
 
 	[Fact]
@@ -141,7 +142,7 @@ public class MissionFlowTests
 		{
 			Host.Step();
 		}
-		Assert.Equal(2, LevelInfoManager.Instance.UnlockedSniperLevel);
+		Assert.Equal(6, LevelInfoManager.Instance.UnlockedSniperLevel);
 		Assert.False(PreferenceManager.GetHasFinishedLevel(5));
 		TestGame.Run("wait 0.1");
 		Assert.True(PreferenceManager.GetHasFinishedLevel(5));
