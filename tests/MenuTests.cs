@@ -21,6 +21,8 @@ public class MenuTests
 		Assert.True(TestGame.In(Menu.LevelModes) && TestGame.In(Menu.BackButton) && !TestGame.In(Menu.LevelUp));
 		TestGame.Run("wait 3");
 		Assert.True(TestGame.In(Menu.LevelUp));
+		TestGame.Run("press MainMenuManager.OnBackButtonPressed", "wait 1", "press MainMenuManager.OnBackButtonPressed", "wait 1");
+		Assert.True(!TestGame.In(Menu.LevelUp) && !TestGame.In(Menu.LevelModes) && TestGame.In(Menu.MainMenuBottomBar));
 	}
 
 	[Fact]

@@ -113,7 +113,6 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
                 else
                 {
                     OnPlayNew();
-                    _menuActStack.Pop();
                     if (TopBar != null)
                     {
                         TopBar.InAnimation();
