@@ -3,7 +3,6 @@ using System.Collections;
 using GameAnalyticsSDK;
 using UnityEngine;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 
 [AddComponentMenu("Camera-Control/Mouse Look")]
@@ -264,7 +263,7 @@ public class MouseLook : MonoBehaviour
 
 	private GameObject currentGunSound;
 
-	private string[] KillShotAnimations = new string[5] { "KillshotCamera", "KillshotCamera2", "ZoomedKillshotCamera", "KillshotCamera 1", "KillshotCamera 2" };
+	private string[] KillShotAnimations = new string[] { "KillshotCamera", "KillshotCamera2", "ZoomedKillshotCamera", "KillshotCamera 1", "KillshotCamera 2" };
 
 	public float SloMoScale = 1f;
 
@@ -285,8 +284,8 @@ public class MouseLook : MonoBehaviour
 		GetComponent<CameraFade>().Fade();
 		Constants.SNIPER_3D_GAMEPLAY_TUTORIAL = Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial();
 		_SniperAnimator.SetTrigger("DrawGunPose");
-		rotationX = base.transform.localEulerAngles.y;
-		rotationY = 0f - base.transform.localEulerAngles.x;
+		rotationX = transform.localEulerAngles.y;
+		rotationY = -transform.localEulerAngles.x;
 		TargetX = rotationX;
 		TargetY = rotationY;
 		if (LMC.currentLevelData != null)
@@ -298,7 +297,7 @@ public class MouseLook : MonoBehaviour
 		hud = GameObject.FindGameObjectWithTag("Hud").GetComponent<HudScript>();
 		StartCoroutine(WarnCivilianAim());
 		setGunsFiringRate();
-		if ((bool)GetComponent<Rigidbody>())
+		if (GetComponent<Rigidbody>())
 		{
 			GetComponent<Rigidbody>().freezeRotation = true;
 		}
@@ -309,7 +308,7 @@ public class MouseLook : MonoBehaviour
 		gunBullets.text = AirGunCapacity.ToString();
 		orignalPosBeforeAnim = Guns.transform.localPosition;
 		Constants.missionEnded = false;
-		if (!Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3() && (bool)GetComponentInChildren<WeaponSway>())
+		if (!Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3() && GetComponentInChildren<WeaponSway>())
 		{
 			GetComponentInChildren<WeaponSway>().enabled = false;
 		}
@@ -321,10 +320,8 @@ public class MouseLook : MonoBehaviour
 
 	private void CalculateZoomMin(int Gun)
 	{
-		float num = 40f;
 		float gunZoom = SingeltonBase<LoadGunData>.Instance.GunDataList[GunSelected].GunZoom;
-		float num2 = num * (1f / gunZoom);
-		minFOV = num2;
+		minFOV = 40f * (1f / gunZoom);
 		maxFOV = 40f;
 	}
 
@@ -346,7 +343,7 @@ public class MouseLook : MonoBehaviour
 	private void updateGun()
 	{
 		GunSelected = SingeltonBase<SmartDiscountManager>.Instance.TryGunOfferActive == 1 ? SingeltonBase<SmartDiscountManager>.Instance.RunningOfferObject.GunId : PreferenceManager.getSelectedGun();
-		if ((bool)promoPanel)
+		if (promoPanel)
 		{
 			promoPanel.SetActive(false);
 		}
@@ -378,18 +375,16 @@ public class MouseLook : MonoBehaviour
 
 	private void CalculateZoomMin(int Gun, float _maxFOV)
 	{
-		float num = _maxFOV;
 		float gunZoom = SingeltonBase<LoadGunData>.Instance.GunDataList[Gun].GunZoom;
-		float num2 = num * (1f / gunZoom);
-		minFOV = num2;
+		minFOV = _maxFOV * (1f / gunZoom);
 		maxFOV = _maxFOV;
 	}
 
 	public void updateGunAndSquadMember(SquadMembersStats.SquadMember SquadMemberId, float _currentHealth)
 	{
-		PlayerScript componentInParent = GetComponentInParent<PlayerScript>();
-		componentInParent.MaxHealth = SquadMembersStats.getInstance().getSquadMembersHealth(SquadMemberId);
-		componentInParent.playerCurrentHealth = _currentHealth;
+		PlayerScript player = GetComponentInParent<PlayerScript>();
+		player.MaxHealth = SquadMembersStats.getInstance().getSquadMembersHealth(SquadMemberId);
+		player.playerCurrentHealth = _currentHealth;
 		GunSelected = SquadMembersStats.getInstance().getSelectedGun(SquadMemberId) - 1;
 		CurrentGun = GunSelected + 1;
 		Invoke("loadGunSound", 0f);
@@ -420,7 +415,7 @@ public class MouseLook : MonoBehaviour
 	private IEnumerator animateMuzzle()
 	{
 		currentMuzzle.SetActive(true);
-		yield return new WaitForSeconds(0.05000000074505806f);
+		yield return new WaitForSeconds(0.05f);
 		currentMuzzle.SetActive(false);
 	}
 
@@ -437,12 +432,12 @@ public class MouseLook : MonoBehaviour
 
 	private void OnDisable()
 	{
-		if ((bool)currentGunSound)
+		if (currentGunSound)
 		{
 			currentGunSound.GetComponent<AudioSource>().pitch = 1f;
 		}
 		drag.OnGesture -= OnDrag;
-		if ((bool)drag)
+		if (drag)
 		{
 			drag.GetComponent<FingerDownDetector>().OnFingerDown -= OnFingerDown;
 		}
@@ -450,8 +445,8 @@ public class MouseLook : MonoBehaviour
 
 	private void OnFingerDown(FingerDownEvent ev)
 	{
-		rotationX = base.transform.localEulerAngles.y;
-		rotationY = 0f - Mathf.DeltaAngle(0f, base.transform.localEulerAngles.x);
+		rotationX = transform.localEulerAngles.y;
+		rotationY = -Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
 		TargetX = rotationX;
 		TargetY = rotationY;
 	}
@@ -459,7 +454,7 @@ public class MouseLook : MonoBehaviour
 	private void ShakeZoom()
 	{
 		isTweening = true;
-		LeanTween.rotateLocal(CameraParent, new Vector2(Mathf.Sin(Time.time * 0.5f) * Random.Range(minStabilityOffset + Stability, maxStabilityOffset - Stability), Mathf.Sin(Time.time * 0.5f) * Random.Range(minStabilityOffset, maxStabilityOffset)), 5f).setOnComplete((Action)ShakeDone).setEase(LeanTweenType.easeInOutCubic)
+		LeanTween.rotateLocal(CameraParent, new Vector2(Mathf.Sin(Time.time * 0.5f) * Random.Range(minStabilityOffset + Stability, maxStabilityOffset - Stability), Mathf.Sin(Time.time * 0.5f) * Random.Range(minStabilityOffset, maxStabilityOffset)), 5f).setOnComplete(ShakeDone).setEase(LeanTweenType.easeInOutCubic)
 			.setUseEstimatedTime(true);
 	}
 
@@ -526,14 +521,14 @@ public class MouseLook : MonoBehaviour
 		isZoomed = true;
 		yield return new WaitForSeconds(0.3f / SloMoScale);
 		Guns.transform.localPosition = new Vector3(0f, -40f, -0.96f);
-		SkinnedMeshRenderer componentInChildren = _SniperAnimator.GetComponentInChildren<SkinnedMeshRenderer>();
-		if (componentInChildren != null)
+		SkinnedMeshRenderer sniperMesh = _SniperAnimator.GetComponentInChildren<SkinnedMeshRenderer>();
+		if (sniperMesh != null)
 		{
-			componentInChildren.enabled = false;
+			sniperMesh.enabled = false;
 		}
-		Vector3 vector = orignalPosBeforeAnim;
-		vector.y = -40f;
-		Guns.transform.localPosition = vector;
+		Vector3 scopedPosition = orignalPosBeforeAnim;
+		scopedPosition.y = -40f;
+		Guns.transform.localPosition = scopedPosition;
 		currentSensitivity = zoomSensitivity;
 		Constants.ZoomPressed = true;
 		GetComponent<Camera>().fieldOfView = defaultFOV - 5f;
@@ -541,10 +536,9 @@ public class MouseLook : MonoBehaviour
 
 	public void setPlayerAndGunPositionInZoomOutMode()
 	{
-		SkinnedMeshRenderer componentInChildren = _SniperAnimator.GetComponentInChildren<SkinnedMeshRenderer>();
-		componentInChildren.enabled = true;
-		Vector3 position = orignalPosBeforeAnim;
-		Guns.transform.localPosition = position;
+		SkinnedMeshRenderer sniperMesh = _SniperAnimator.GetComponentInChildren<SkinnedMeshRenderer>();
+		sniperMesh.enabled = true;
+		Guns.transform.localPosition = orignalPosBeforeAnim;
 		currentSensitivity = noZoomSensitivity;
 		isZoomed = false;
 		GetComponent<Camera>().fieldOfView = defaultFOV;
@@ -564,29 +558,29 @@ public class MouseLook : MonoBehaviour
 	{
 		if (!isZoomed)
 		{
-			if (!Constants.SNIPER_3D_GAMEPLAY_TUTORIAL && Constants.Selected_Level < 5 && (bool)Object.FindObjectOfType<Sniper3DGameplayTutorialManager>())
+			if (!Constants.SNIPER_3D_GAMEPLAY_TUTORIAL && Constants.Selected_Level < 5 && FindObjectOfType<Sniper3DGameplayTutorialManager>())
 			{
-				Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceFireButton();
+				FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceFireButton();
 			}
 			if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.ZoomInShootTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial2())
 			{
-				if ((bool)Object.FindObjectOfType<Sniper3DGameplayTutorialManager>())
+				if (FindObjectOfType<Sniper3DGameplayTutorialManager>())
 				{
-					Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomScope();
+					FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomScope();
 				}
 			}
 			else if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.SlowMoTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3())
 			{
 				if (zoomTimes == 1)
 				{
-					if ((bool)Object.FindObjectOfType<Sniper3DGameplayTutorialManager>())
+					if (FindObjectOfType<Sniper3DGameplayTutorialManager>())
 					{
-						Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomScope();
+						FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomScope();
 					}
 				}
-				else if ((bool)Object.FindObjectOfType<Sniper3DGameplayTutorialManager>())
+				else if (FindObjectOfType<Sniper3DGameplayTutorialManager>())
 				{
-					Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceElimination();
+					FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceElimination();
 				}
 				zoomTimes++;
 			}
@@ -621,12 +615,12 @@ public class MouseLook : MonoBehaviour
 		PlayerFire();
 		if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.SlowMoTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3())
 		{
-			if ((bool)Object.FindObjectOfType<Sniper3DGameplayTutorialManager>())
+			if (FindObjectOfType<Sniper3DGameplayTutorialManager>())
 			{
-				Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ReInforceZoom();
+				FindObjectOfType<Sniper3DGameplayTutorialManager>().ReInforceZoom();
 			}
 		}
-		else if (LMC.g_enemyUnitsRemaining > 1 && (bool)hud)
+		else if (LMC.g_enemyUnitsRemaining > 1 && hud)
 		{
 			hud.RecoilScope();
 		}
@@ -723,12 +717,12 @@ public class MouseLook : MonoBehaviour
 		}
 		while (!Break)
 		{
-			if (Physics.Raycast(bulletCastPoint.position, base.transform.forward, out hit))
+			if (Physics.Raycast(bulletCastPoint.position, transform.forward, out hit))
 			{
 				if (hit.collider.gameObject.name.Equals("Head") || hit.transform.tag.Equals("enemy"))
 				{
-					EnemyScript component = hit.transform.GetComponent<EnemyScript>();
-					if ((bool)component && component.isCivilian)
+					EnemyScript aimedEnemy = hit.transform.GetComponent<EnemyScript>();
+					if (aimedEnemy && aimedEnemy.isCivilian)
 					{
 						hud.ShowCivilianWarning(true);
 					}
@@ -755,9 +749,8 @@ public class MouseLook : MonoBehaviour
 		bool Break = false;
 		while (!Break)
 		{
-			RaycastHit[] hits = Physics.RaycastAll(bulletCastPoint.position, base.transform.forward);
-			RaycastHit[] array = hits;
-			foreach (RaycastHit hit in array)
+			RaycastHit[] hits = Physics.RaycastAll(bulletCastPoint.position, transform.forward);
+			foreach (RaycastHit hit in hits)
 			{
 				if (hit.collider.tag.Equals("TutorialEnemy"))
 				{
@@ -765,8 +758,8 @@ public class MouseLook : MonoBehaviour
 					{
 						SingeltonBase<GAManager>.Instance.LogDesignEvent("Mission" + Constants.Selected_Level + ":Tutorial:Drag");
 					}
-					base.transform.LookAt(hit.collider.gameObject.transform.position + new Vector3(0f, 3f, 0.02f));
-					Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomButton();
+					transform.LookAt(hit.collider.gameObject.transform.position + new Vector3(0f, 3f, 0.02f));
+					FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomButton();
 					Break = true;
 					hit.collider.gameObject.SetActive(false);
 					break;
@@ -790,7 +783,7 @@ public class MouseLook : MonoBehaviour
 
 	private void CrowdPanic()
 	{
-		if ((bool)SoundManager.GetInstance())
+		if (SoundManager.GetInstance())
 		{
 			SoundManager.GetInstance().Play(SoundManager.Sound.PANIC);
 		}
@@ -800,12 +793,11 @@ public class MouseLook : MonoBehaviour
 	{
 		try
 		{
-			if (AirGunCapacity > (float)Constants.Bullet_Fired)
+			if (AirGunCapacity > Constants.Bullet_Fired)
 			{
 				if (LMC.g_enemyUnitsRemaining == 1)
 				{
-					WeaponSway[] componentsInChildren = Guns.GetComponentsInChildren<WeaponSway>();
-					foreach (WeaponSway weaponSway in componentsInChildren)
+					foreach (WeaponSway weaponSway in Guns.GetComponentsInChildren<WeaponSway>())
 					{
 						weaponSway.transform.localRotation = Quaternion.Euler(weaponSway.defaultRotations.x, weaponSway.defaultRotations.y, weaponSway.defaultRotations.z);
 					}
@@ -823,41 +815,41 @@ public class MouseLook : MonoBehaviour
 					{
 						StartCoroutine(animateMuzzle());
 					}
-					if ((bool)currentGunSound.GetComponent<AudioSource>())
+					if (currentGunSound.GetComponent<AudioSource>())
 					{
 						currentGunSound.GetComponent<AudioSource>().Play();
 					}
-					if ((bool)SoundManager.GetInstance())
+					if (SoundManager.GetInstance())
 					{
 						SoundManager.GetInstance().StopSound(SoundManager.Sound.MENU_BG);
 						SoundManager.GetInstance().Play(SoundManager.Sound.BG_MUSIC2);
 					}
-					gunBullets.text = (AirGunCapacity - (float)Constants.Bullet_Fired).ToString();
+					gunBullets.text = (AirGunCapacity - Constants.Bullet_Fired).ToString();
 					bulletsFired++;
 					if (!isZoomed)
 					{
 						_SniperAnimator.SetTrigger("Fire");
 					}
-					if (Physics.Raycast(bulletCastPoint.position, base.transform.forward, out hit))
+					if (Physics.Raycast(bulletCastPoint.position, transform.forward, out hit))
 					{
 						TransForBlood = hit.collider.transform;
 						if (hit.collider.gameObject.name.Equals("Head"))
 						{
-							if ((bool)hit.transform.GetComponent<EnemyScript>())
+							if (hit.transform.GetComponent<EnemyScript>())
 							{
 								hit.transform.GetComponent<EnemyScript>().SetIsHeadShot(true);
 							}
 						}
-						else if ((bool)hit.transform.GetComponent<EnemyScript>())
+						else if (hit.transform.GetComponent<EnemyScript>())
 						{
 							hit.transform.GetComponent<EnemyScript>().SetIsHeadShot(false);
 						}
 						if (isZoomed && !KillshotPlaying)
 						{
-							float x = base.transform.rotation.eulerAngles.x;
-							float y = base.transform.rotation.eulerAngles.y;
-							base.transform.rotation = Quaternion.Euler(base.transform.rotation.eulerAngles.x - recoilThreshold, base.transform.rotation.eulerAngles.y, base.transform.rotation.eulerAngles.z);
-							LeanTween.rotate(base.gameObject, new Vector3(x, y, base.transform.rotation.eulerAngles.z), recoilTime).setEase(LeanTweenType.easeOutSine);
+							float x = transform.rotation.eulerAngles.x;
+							float y = transform.rotation.eulerAngles.y;
+							transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x - recoilThreshold, transform.rotation.eulerAngles.y, transform.rotation.eulerAngles.z);
+							LeanTween.rotate(gameObject, new Vector3(x, y, transform.rotation.eulerAngles.z), recoilTime).setEase(LeanTweenType.easeOutSine);
 						}
 						if (hit.collider.gameObject.tag.Equals("TutorialEnemy") && LMC.g_enemyUnitsRemaining < 2)
 						{
@@ -885,104 +877,104 @@ public class MouseLook : MonoBehaviour
 							{
 								Invoke("ShowDelayedHeadShotText", 1f);
 							}
-							EnemyScript component = hit.transform.GetComponent<EnemyScript>();
-							component.setColoredExplosionPosition(hit.point);
-							if (component.isCivilian)
+							EnemyScript headEnemy = hit.transform.GetComponent<EnemyScript>();
+							headEnemy.setColoredExplosionPosition(hit.point);
+							if (headEnemy.isCivilian)
 							{
 								Constants.IsKilledByPlayer = true;
 							}
-							if (component.setDamage(mBulletDamage * 2f, bulletCastPoint.position, isSticky))
+							if (headEnemy.setDamage(mBulletDamage * 2f, bulletCastPoint.position, isSticky))
 							{
-								if (component.isSoldier && !component.isCivilian && !component.isVehical)
+								if (headEnemy.isSoldier && !headEnemy.isCivilian && !headEnemy.isVehical)
 								{
 									if (!Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial())
 									{
-										Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
+										FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
 									}
-									PlayKillShot(hit, component, isSticky);
+									PlayKillShot(hit, headEnemy, isSticky);
 								}
 							}
-							else if (!component.isVehical)
+							else if (!headEnemy.isVehical)
 							{
-								if (component.isRobotEnemy)
+								if (headEnemy.isRobotEnemy)
 								{
 									if (isSticky)
 									{
-										GameObject gameObject = (GameObject)Object.Instantiate(_bulletType.StickbulletLight, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
-										gameObject.transform.parent = component.transform;
-										Object.Destroy(gameObject, 2f);
-										StartCoroutine(StickyBulletExplosion(new Vector3(hit.point.x, hit.point.y, hit.point.z), component));
+										GameObject stickyLight = Instantiate(_bulletType.StickbulletLight, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+										stickyLight.transform.parent = headEnemy.transform;
+										Destroy(stickyLight, 2f);
+										StartCoroutine(StickyBulletExplosion(new Vector3(hit.point.x, hit.point.y, hit.point.z), headEnemy));
 									}
-									GameObject gameObject2 = PoolHandler.Instance.CreateElectricEffect(Vector3.zero);
-									gameObject2.transform.parent = component.gameObject.GetComponentInChildren<DummyScript>().transform;
-									gameObject2.transform.localPosition = Vector3.zero;
-									gameObject2.gameObject.SetActive(true);
-									Object.Destroy(gameObject2, 2f);
+									GameObject electricEffect = PoolHandler.Instance.CreateElectricEffect(Vector3.zero);
+									electricEffect.transform.parent = headEnemy.gameObject.GetComponentInChildren<DummyScript>().transform;
+									electricEffect.transform.localPosition = Vector3.zero;
+									electricEffect.gameObject.SetActive(true);
+									Destroy(electricEffect, 2f);
 								}
 								else
 								{
-									animateBloodSplat(hit.point, component.isSoldier);
+									animateBloodSplat(hit.point, headEnemy.isSoldier);
 								}
 							}
-							if (LMC.g_enemyUnitsRemaining > 0 && (bool)bloodHitEffect)
+							if (LMC.g_enemyUnitsRemaining > 0 && bloodHitEffect)
 							{
-								UnityEngine.Object.Instantiate(bloodHitEffect, hit.transform.position, bloodHitEffect.transform.rotation);
+								Instantiate(bloodHitEffect, hit.transform.position, bloodHitEffect.transform.rotation);
 							}
 						}
 						if (!hit.transform || !hit.transform.tag.Equals("enemy"))
 						{
 							return;
 						}
-						EnemyScript component2 = hit.transform.GetComponent<EnemyScript>();
-						component2.setColoredExplosionPosition(hit.point);
-						if (component2.isCivilian)
+						EnemyScript hitEnemy = hit.transform.GetComponent<EnemyScript>();
+						hitEnemy.setColoredExplosionPosition(hit.point);
+						if (hitEnemy.isCivilian)
 						{
 							Constants.IsKilledByPlayer = true;
 						}
-						if (component2.setDamage(mBulletDamage, bulletCastPoint.position, isSticky))
+						if (hitEnemy.setDamage(mBulletDamage, bulletCastPoint.position, isSticky))
 						{
-							if (component2.isSoldier && !component2.isCivilian && !component2.isVehical)
+							if (hitEnemy.isSoldier && !hitEnemy.isCivilian && !hitEnemy.isVehical)
 							{
-								PlayKillShot(hit, component2, isSticky);
+								PlayKillShot(hit, hitEnemy, isSticky);
 								if (!Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial())
 								{
-									Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
+									FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
 								}
 							}
-							else if (component2.isVehical)
+							else if (hitEnemy.isVehical)
 							{
-								UnityEngine.Object.Instantiate(PoolHandler.Instance.bulletExplode, hit.point - Vector3.up * 5f, PoolHandler.Instance.bulletExplode.transform.rotation);
+								Instantiate(PoolHandler.Instance.bulletExplode, hit.point - Vector3.up * 5f, PoolHandler.Instance.bulletExplode.transform.rotation);
 							}
 						}
-						else if (!component2.isVehical)
+						else if (!hitEnemy.isVehical)
 						{
 							if (isSticky)
 							{
-								GameObject gameObject3 = (GameObject)Object.Instantiate(_bulletType.StickbulletLight, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
-								gameObject3.transform.parent = component2.transform;
-								Object.Destroy(gameObject3, 2f);
-								StartCoroutine(StickyBulletExplosion(new Vector3(hit.point.x, hit.point.y, hit.point.z), component2));
+								GameObject stickyLight = Instantiate(_bulletType.StickbulletLight, new Vector3(hit.point.x, hit.point.y, hit.point.z), Quaternion.identity);
+								stickyLight.transform.parent = hitEnemy.transform;
+								Destroy(stickyLight, 2f);
+								StartCoroutine(StickyBulletExplosion(new Vector3(hit.point.x, hit.point.y, hit.point.z), hitEnemy));
 							}
-							if (component2.isRobotEnemy)
+							if (hitEnemy.isRobotEnemy)
 							{
-								GameObject gameObject4 = PoolHandler.Instance.CreateElectricEffect(Vector3.zero);
-								gameObject4.transform.parent = component2.gameObject.GetComponentInChildren<DummyScript>().transform;
-								gameObject4.transform.localPosition = Vector3.zero;
-								gameObject4.gameObject.SetActive(true);
-								Object.Destroy(gameObject4, 2f);
+								GameObject electricEffect = PoolHandler.Instance.CreateElectricEffect(Vector3.zero);
+								electricEffect.transform.parent = hitEnemy.gameObject.GetComponentInChildren<DummyScript>().transform;
+								electricEffect.transform.localPosition = Vector3.zero;
+								electricEffect.gameObject.SetActive(true);
+								Destroy(electricEffect, 2f);
 							}
 							else
 							{
-								animateBloodSplat(hit.point, component2.isSoldier);
+								animateBloodSplat(hit.point, hitEnemy.isSoldier);
 							}
 						}
-						else if (component2.isVehical)
+						else if (hitEnemy.isVehical)
 						{
-							UnityEngine.Object.Instantiate(PoolHandler.Instance.bulletHit, hit.point, Quaternion.identity);
+							Instantiate(PoolHandler.Instance.bulletHit, hit.point, Quaternion.identity);
 						}
-						if (LMC.g_enemyUnitsRemaining > 0 && (bool)bloodHitEffect)
+						if (LMC.g_enemyUnitsRemaining > 0 && bloodHitEffect)
 						{
-							UnityEngine.Object.Instantiate(bloodHitEffect, hit.transform.position, bloodHitEffect.transform.rotation);
+							Instantiate(bloodHitEffect, hit.transform.position, bloodHitEffect.transform.rotation);
 						}
 					}
 				}
@@ -1003,9 +995,9 @@ public class MouseLook : MonoBehaviour
 				SingeltonBase<GAManager>.Instance.LogDesignEvent("Mission" + Constants.Selected_Level + ":Tutorial:Fire");
 			}
 		}
-		catch (Exception obj)
+		catch (Exception e)
 		{
-			Debug.Log(obj);
+			Debug.Log(e);
 		}
 	}
 
@@ -1024,7 +1016,7 @@ public class MouseLook : MonoBehaviour
 
 	private IEnumerator disableBloodSplat()
 	{
-		yield return new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(BLOODSPLAT_DISABLE_TIME);
 		BloodSplat.SetActive(false);
 	}
 
@@ -1062,7 +1054,7 @@ public class MouseLook : MonoBehaviour
 			rotationX = Mathf.LerpAngle(rotationX, TargetX, Time.deltaTime * SloMoScale);
 			rotationY = Mathf.LerpAngle(rotationY, TargetY, Time.deltaTime * SloMoScale);
 			rotationY = Constants.ClampAngle(rotationY, minimumY, maximumY);
-			base.transform.localEulerAngles = new Vector3(0f - rotationY, rotationX, 0f);
+			transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0f);
 		}
 	}
 
@@ -1099,7 +1091,7 @@ public class MouseLook : MonoBehaviour
 
 	public void resetRotations()
 	{
-		rotationX = (rotationY = 0f);
+		rotationX = rotationY = 0f;
 	}
 
 	public void setSound(int selectedGun)
@@ -1149,9 +1141,9 @@ public class MouseLook : MonoBehaviour
 				}
 			}
 		}
-		catch (Exception obj)
+		catch (Exception e)
 		{
-			Debug.Log(obj);
+			Debug.Log(e);
 		}
 	}
 
@@ -1180,29 +1172,29 @@ public class MouseLook : MonoBehaviour
 	{
 		drag.enabled = false;
 		Constants.KillShotActive = true;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("MainCamera");
-		if ((bool)gameObject)
+		GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		if (mainCamera)
 		{
-			gameObject.GetComponent<Camera>().farClipPlane = 1f;
-			gameObject.GetComponent<Camera>().nearClipPlane = 0.3f;
+			mainCamera.GetComponent<Camera>().farClipPlane = 1f;
+			mainCamera.GetComponent<Camera>().nearClipPlane = 0.3f;
 		}
 		KillshotPlaying = true;
 		isMovementDisabled = true;
 		disableTutorialsForKillShot();
-		if ((bool)SoundManager.GetInstance())
+		if (SoundManager.GetInstance())
 		{
 			SoundManager.GetInstance().StopSound(SoundManager.Sound.BG_MUSIC2);
 		}
-		if ((bool)GetComponentInChildren<Sniper3DCannonEmitPoint>())
+		if (GetComponentInChildren<Sniper3DCannonEmitPoint>())
 		{
 			GetComponentInChildren<Sniper3DCannonEmitPoint>().SetCannonEmitPoint();
 		}
 		Constants.DontPause = true;
 		Time.timeScale = 0.2f;
 		Vector3 pos = new Vector3(hit.point.x, hit.point.y + 0.1f, hit.point.z);
-		if ((bool)base.GetComponent<Camera>())
+		if (GetComponent<Camera>())
 		{
-			base.GetComponent<Camera>().enabled = false;
+			GetComponent<Camera>().enabled = false;
 		}
 		killShotBullet.SetActive(true);
 		if (!isSticky)
@@ -1216,13 +1208,13 @@ public class MouseLook : MonoBehaviour
 				KillShotCamera.Play(KillShotAnimations[2]);
 			}
 		}
-		Transform transform = killShotBullet.transform.FindChild("Fire Burst");
-		if ((bool)transform)
+		Transform fireBurst = killShotBullet.transform.FindChild("Fire Burst");
+		if (fireBurst)
 		{
-			transform.parent = killShotBullet.transform.parent;
+			fireBurst.parent = killShotBullet.transform.parent;
 		}
 		yield return new WaitForSeconds(0.02f);
-		LeanTween.move(killShotBullet, pos, 3f).setEase(LeanTweenType.easeInQuad).setOnComplete((Action)killShotAnimFinish)
+		LeanTween.move(killShotBullet, pos, 3f).setEase(LeanTweenType.easeInQuad).setOnComplete(killShotAnimFinish)
 			.useEstimatedTime = true;
 		yield return new WaitForSeconds(0.002f);
 		while (Vector3.Distance(killShotBullet.transform.position, pos) > 0.1f)
@@ -1230,36 +1222,36 @@ public class MouseLook : MonoBehaviour
 			yield return null;
 		}
 		LeanTween.cancel(killShotBullet);
-		LeanTween.move(killShotBullet, pos, 4f).setEase(LeanTweenType.easeInQuad).setOnComplete((Action)killShotAnimFinish)
+		LeanTween.move(killShotBullet, pos, 4f).setEase(LeanTweenType.easeInQuad).setOnComplete(killShotAnimFinish)
 			.useEstimatedTime = true;
 		Time.timeScale = 0.01f;
 		yield return new WaitForSeconds(0.01f);
-		if ((bool)BulletHitSound)
+		if (BulletHitSound)
 		{
 			BulletHitSound.Play();
 		}
-		if ((bool)KillShotCamera.GetComponentInChildren<CameraShake>())
+		if (KillShotCamera.GetComponentInChildren<CameraShake>())
 		{
 			KillShotCamera.GetComponentInChildren<CameraShake>().enabled = true;
 		}
 		LeanTween.cancel(killShotBullet);
 		Time.timeScale = 1f;
 		QualitySettings.shadowDistance = 6f;
-		if ((bool)enemy)
+		if (enemy)
 		{
 			enemy.playDeathAnimation();
 		}
 		KillshotEnded = true;
-		if ((bool)bloodHitEffect)
+		if (bloodHitEffect)
 		{
-			UnityEngine.Object.Instantiate(bloodHitEffect, hit.transform.position, bloodHitEffect.transform.rotation);
+			Instantiate(bloodHitEffect, hit.transform.position, bloodHitEffect.transform.rotation);
 		}
 		StartCoroutine("followBody");
-		if ((bool)killshotShell.gameObject.GetComponent<Renderer>())
+		if (killshotShell.gameObject.GetComponent<Renderer>())
 		{
 			killshotShell.gameObject.GetComponent<Renderer>().enabled = false;
 		}
-		if ((bool)SoundManager.GetInstance())
+		if (SoundManager.GetInstance())
 		{
 			SoundManager.GetInstance().Play(SoundManager.Sound.COMPLETE);
 		}
@@ -1272,11 +1264,11 @@ public class MouseLook : MonoBehaviour
 	{
 		if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.ZoomInShootTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial2())
 		{
-			Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
+			FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
 		}
 		if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.SlowMoTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3())
 		{
-			Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
+			FindObjectOfType<Sniper3DGameplayTutorialManager>().DisableAll();
 		}
 	}
 
@@ -1312,10 +1304,10 @@ public class MouseLook : MonoBehaviour
 		if (es != null && enemytoLook != null)
 		{
 			es.transform.LookAt(enemytoLook.transform.position);
-			while (Vector3.Distance(base.transform.rotation.eulerAngles, es.transform.rotation.eulerAngles) > 0.5f && enemytoLook.activeInHierarchy)
+			while (Vector3.Distance(transform.rotation.eulerAngles, es.transform.rotation.eulerAngles) > 0.5f && enemytoLook.activeInHierarchy)
 			{
-				base.transform.rotation = Quaternion.Lerp(base.transform.rotation, es.transform.rotation, Time.deltaTime * 3f);
-				base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(0.44f, base.transform.localPosition.y, base.transform.localPosition.z), Time.deltaTime * 3f);
+				transform.rotation = Quaternion.Lerp(transform.rotation, es.transform.rotation, Time.deltaTime * 3f);
+				transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0.44f, transform.localPosition.y, transform.localPosition.z), Time.deltaTime * 3f);
 				es.transform.LookAt(enemytoLook.transform.position);
 				yield return null;
 			}
@@ -1338,20 +1330,20 @@ public class MouseLook : MonoBehaviour
 		{
 			promoPanel.gameObject.SetActive(false);
 			Constants.DoubleFoldBegin = false;
-			Object.FindObjectOfType<HudScript>().ShowMissionDetailDialog(true);
+			FindObjectOfType<HudScript>().ShowMissionDetailDialog(true);
 			return;
 		}
 		if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.ZoomShootTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial())
 		{
-			Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceDrag();
+			FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceDrag();
 		}
 		else if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.ZoomInShootTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial2())
 		{
-			Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomButton();
+			FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomButton();
 		}
 		else if (Constants.Selected_Level == Sniper3DGameplayTutorialManager.SlowMoTutorialNum && !Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial3())
 		{
-			Object.FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomButton();
+			FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceZoomButton();
 		}
 		Constants.BeginPressed = false;
 		Constants.BeginPressed = true;
@@ -1400,17 +1392,17 @@ public class MouseLook : MonoBehaviour
 
 	public void PerformRaycast(GameObject ragDoll)
 	{
-		if (Physics.Raycast(bulletCastPoint.position, base.transform.forward, out hit))
+		if (Physics.Raycast(bulletCastPoint.position, transform.forward, out hit))
 		{
-			Vector3 vector = base.transform.forward;
-			vector = new Vector3(vector.x, 0f, vector.z);
-			if ((bool)hit.collider.gameObject.GetComponent<CharacterJoint>())
+			Vector3 pushDirection = transform.forward;
+			pushDirection = new Vector3(pushDirection.x, 0f, pushDirection.z);
+			if (hit.collider.gameObject.GetComponent<CharacterJoint>())
 			{
-				hit.rigidbody.AddForce(vector * 100f, ForceMode.Impulse);
+				hit.rigidbody.AddForce(pushDirection * 100f, ForceMode.Impulse);
 			}
-			else if ((bool)ragDoll && (bool)ragDoll.GetComponentInChildren<Rigidbody>())
+			else if (ragDoll && ragDoll.GetComponentInChildren<Rigidbody>())
 			{
-				ragDoll.GetComponentInChildren<Rigidbody>().AddForce(vector * 100f, ForceMode.Impulse);
+				ragDoll.GetComponentInChildren<Rigidbody>().AddForce(pushDirection * 100f, ForceMode.Impulse);
 			}
 		}
 	}
