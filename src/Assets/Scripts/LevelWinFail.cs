@@ -113,11 +113,10 @@ public class LevelWinFail : MonoBehaviour
         Constants.isComingFromLevels = true;
         ShowAdd();
         Constants.reset();
-        int _zero = 0;
-        Constants.Total_Dragons = _zero;
-        Constants.KIll_count_dragons = _zero;
-        Constants.WingShots = _zero;
-        Constants.HeadShots = _zero;
+        Constants.Total_Dragons = 0;
+        Constants.KIll_count_dragons = 0;
+        Constants.WingShots = 0;
+        Constants.HeadShots = 0;
         if (!PreferenceManager.getGameTutorialShowin())
         {
             Constants.isComingFromTutorial = true;
@@ -147,11 +146,10 @@ public class LevelWinFail : MonoBehaviour
 
         ShowAdd();
         Constants.reset();
-        int _zero = 0;
-        Constants.Total_Dragons = _zero;
-        Constants.KIll_count_dragons = _zero;
-        Constants.WingShots = _zero;
-        Constants.HeadShots = _zero;
+        Constants.Total_Dragons = 0;
+        Constants.KIll_count_dragons = 0;
+        Constants.WingShots = 0;
+        Constants.HeadShots = 0;
         if (!Constants.EventFlowString.Contains("Retry"))
         {
             Constants.AppendIfContainsAndLog(ref Constants.EventFlowString, ":Retry", "FreeDialogue");
@@ -197,11 +195,10 @@ public class LevelWinFail : MonoBehaviour
         
         ShowAdd();
         Constants.reset();
-        int _zero = 0;
-        Constants.Total_Dragons = _zero;
-        Constants.KIll_count_dragons = _zero;
-        Constants.WingShots = _zero;
-        Constants.HeadShots = _zero;
+        Constants.Total_Dragons = 0;
+        Constants.KIll_count_dragons = 0;
+        Constants.WingShots = 0;
+        Constants.HeadShots = 0;
         if (!PreferenceManager.getGameTutorialShowin())
         {
             Constants.isComingFromTutorial = true;
@@ -515,7 +512,7 @@ public class LevelWinFail : MonoBehaviour
                             PreferenceManager.SetHasFinishedLevel(Constants.Selected_Level, true);
                         }
                         else if(Constants.discountedWeaponInfo != null &&
-						        !Constants.getIsGunUnLocked((int)Constants.discountedWeaponInfo.id) &&
+						        !Constants.getIsGunUnLocked(Constants.discountedWeaponInfo.id) &&
 						        Constants.CachedServerData_GangBO.experiencePoints >= 11 &&
 						        PreferenceManager.getIsPromoShown() &&
 						        !PreferenceManager.getIsPromoShownTwice())

@@ -394,8 +394,6 @@ public class LevelWindowManager : MonoBehaviour
 
     public void SetLatestLevel()
     {
-        int val = SingeltonBase<LevelInfoManager>.Instance.SetPreferenceForOldPlayers;
-
         if (isFirstTime)
         {
             if (SingeltonBase<LevelInfoManager>.Instance.SetPreferenceForOldPlayers == 0)
