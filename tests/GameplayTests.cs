@@ -139,7 +139,7 @@ public class GameplayTests
 		Assert.False(look.isMovementDisabled);
 		Shoot("Soldier1");
 		Assert.True(look.isMovementDisabled && !look.GetComponent<Camera>().enabled);
-		Assert.True(look.KillShotCamera.IsPlaying("ZoomedKillshotCamera"));
+		Assert.True(look.KillShotCamera.IsPlaying("KillshotCamera"));
 		Assert.Equal(0.2f, Time.timeScale);
 		Assert.DoesNotContain("Soldier1 death animation", TestGame.Log);
 		TestGame.Run("wait 4");

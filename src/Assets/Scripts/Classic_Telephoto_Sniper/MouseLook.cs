@@ -668,6 +668,7 @@ public class MouseLook : MonoBehaviour
 				yield return true;
 			}
 			yield return new WaitForSeconds(AirGunReloadtime / 5f);
+			Count++;
 		}
 	}
 
@@ -1123,7 +1124,7 @@ public class MouseLook : MonoBehaviour
 				this.enemy = enemy;
 				missionEndTime = Time.time;
 				PosForKillShot = pos;
-				killShotTrigger();
+				killShotTrigger(isSticky);
 				hud.hudItems.SetActive(false);
 			}
 			else
@@ -1147,9 +1148,9 @@ public class MouseLook : MonoBehaviour
 		}
 	}
 
-	private void killShotTrigger()
+	private void killShotTrigger(bool isSticky)
 	{
-		StartCoroutine(killShot(PosForKillShot));
+		StartCoroutine(killShot(PosForKillShot, isSticky));
 	}
 
 	public float getMissionCompleteTime()
@@ -1201,7 +1202,7 @@ public class MouseLook : MonoBehaviour
 		{
 			if (!isPlayZoomedAnimation)
 			{
-				KillShotCamera.Play(KillShotAnimations[2]);
+				KillShotCamera.Play(KillShotAnimations[0]);
 			}
 			else
 			{
