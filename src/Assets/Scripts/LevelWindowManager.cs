@@ -146,7 +146,10 @@ public class LevelWindowManager : MonoBehaviour
     void Update()
     {
         ts = SingeltonBase<SmartDiscountManager>.Instance.RemainingOfferTime();
-        SpecialOfferTimer.text = string.Format("{0:00}:{1:00}:{2:00}:{3:00}", ts.Days, ts.Hours, ts.Minutes, ts.Seconds);
+        if (SingeltonBase<SmartDiscountManager>.Instance.GunFound != 0)
+        {
+            SpecialOfferTimer.text = string.Format("{0:00}:{1:00}:{2:00}:{3:00}", ts.Days, ts.Hours, ts.Minutes, ts.Seconds);
+        }
         if (ts.TotalSeconds <= 0)
         {
             SingeltonBase<GAManager>.Instance.LogDesignEvent("SpecialOffer:Gun" + SingeltonBase<SmartDiscountManager>.Instance.RunningOfferObject.gunModelIndex + ":Ended");
@@ -297,7 +300,7 @@ public class LevelWindowManager : MonoBehaviour
                 SpecialOfferTimer.text = "--:--";
             }
 
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("SpecialOffer:Gun" + SingeltonBase<SmartDiscountManager>.Instance.RunningOfferObject.gunModelIndex + ":BuyButton:GunPurchased");
+            SingeltonBase<GAManager>.Instance.LogDesignEvent("SpecialOffer:Gun" + discountedGunData.gunModelIndex + ":BuyButton:GunPurchased");
         }
         else
         {
@@ -537,6 +540,7 @@ public class LevelWindowManager : MonoBehaviour
     {
         OriginalPriceText.text = discountedGunData.OriginalPrice.ToString();
         DiscountedPriceText.text = discountedGunData.DiscountedPrice.ToString();
+        LeanTween.cancel(DiscountedPriceText.gameObject);
         DiscountedPriceText.transform.localScale = Vector3.one;
         LeanTween.scale(DiscountedPriceText.gameObject, Vector2.one * 2f, 0.5f).setLoopPingPong();
         DiscountText.text = discountedGunData.DiscountPercentage.ToString() + "%";

@@ -72,6 +72,10 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
     {
         InAppHandler.AdStatusRecieved += AdStatus;
     }
+    void OnDisable()
+    {
+        InAppHandler.AdStatusRecieved -= AdStatus;
+    }
 
     void AdStatus(bool status) {
         print("Ad Status = " + status);
